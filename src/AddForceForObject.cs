@@ -9,6 +9,7 @@ using UnityEngine;
 public class AddForceForObject : MonoBehaviour
 {
     public static AddForceForObject instance;
+    public static AddForceForObject dw { get { return instance; } }
 
     public Vector3 posAddforce = Vector3.one;
     public float _power;

@@ -9,6 +9,7 @@ public class CameraFollow : MonoBehaviour {
     public GameObject Bottle;
     private float _tempPosSlerp;
     public static CameraFollow instance;
+    public static CameraFollow ge { get { return instance; } }
     public StatusCamera sttCam;
     public Vector2 veloccity;
     public float smoothtimeX;

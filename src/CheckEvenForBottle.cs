@@ -1201,13 +1201,13 @@ public class CheckEvenForBottle : MonoBehaviour {
 				
 				}
 
-				// Adds score once per win. In Challenge mode the score is replaced by the already
-				// advanced level, so clearing level 4 gives a score of 5.
+				// Adds score once per win. In Challenge mode the score is the number of levels
+				// cleared, the already advanced level less one, so clearing level 4 gives 4.
 				if (isAddStore == false) {
 
 					GameController.ge.Score++;
 					if (InitializeGame.ge._gameMode.ModesReal == ModelID.ChallengeMode) {
-						GameController.ge.Score = GameController.ge.model.Level;
+						GameController.ge.Score = GameController.ge.model.Level - 1;
 
 					}
 					// The high score only ever goes up.

@@ -2,6 +2,7 @@ using UnityEngine;
 
 public class GameManager : MonoBehaviour {
     public static GameManager gg;
+    public static GameManager Instance { get { return gg; } }
     void Awake()
     {
         _MakeSingleton();

@@ -14,6 +14,8 @@ public class InitializeGame : MonoBehaviour
 	/// they keep a private _gameMode that nothing reads through instance.
 	/// </summary>
 	public static InitializeGame instance;
+	public static InitializeGame ge { get { return instance; } }
+	public static InitializeGame Instance { get { return instance; } }
 	/// <summary>
 	/// This is either the deserialised save or a newly built default with twenty bottle slots and
 	/// ten mode entries. InitializeMode always assigns it, so it is never null once Awake has run.
@@ -1354,7 +1356,7 @@ public class InitializeGame : MonoBehaviour
 	public void InitializeMode()
 	{
 		// Null and empty are treated the same, and both lead to a fresh default state.
-		string text = StStorageLocal.get(SaveLoadDataManager.saveKey);
+		string text = StStorageLocal.get(SaveLoadDataManager.AutoSaveKey);
 		if (!string.IsNullOrEmpty(text))
 		{
 			// Only the mode part of the loaded data is kept here. LoadData parses the save again

@@ -483,10 +483,9 @@ public class MainMenuController : MonoBehaviour
     {
         if (!InitializeGame.Instance._gameMode.ListBottles[index].IsActive)
         {
-            // Buying only succeeds when Flip is strictly greater than CountBottle * 50, so having
-            // exactly the price shown is not enough. Example: with CountBottle = 2 the price is
-            // 100, Flip = 100 is refused and Flip = 101 buys, leaving 1.
-            if (InitializeGame.Instance._gameMode.Flip > InitializeGame.Instance._gameMode.CountBottle * 50)
+            // Buying succeeds when Flip reaches the price shown, CountBottle * 50. Example: with
+            // CountBottle = 2 the price is 100, Flip = 99 is refused and Flip = 100 buys, leaving 0.
+            if (InitializeGame.Instance._gameMode.Flip >= InitializeGame.Instance._gameMode.CountBottle * 50)
             {
                 InitializeGame.Instance._gameMode.Flip = InitializeGame.Instance._gameMode.Flip - (InitializeGame.Instance._gameMode.CountBottle * 50);
                 // The price of each bottle is tied to how many bottles are owned, so it must be
@@ -768,8 +767,10 @@ public class MainMenuController : MonoBehaviour
         string path = System.IO.Path.Combine(Application.persistentDataPath, photoName);
         string copyPath = "/mnt/sdcard/DCIM/Inde/" + photoName;
 
-        // Nothing is written when no file exists yet at the persistent path.
-        if (System.IO.File.Exists(path))
+        // The PNG is written at the persistent path, then moved to the gallery folder where the
+        // device has one.
+        File.WriteAllBytes(path, bytes);
+        if (System.IO.Directory.Exists("/mnt/sdcard/DCIM/Inde/"))
         {
             System.IO.File.Move(path, copyPath);
             File.WriteAllBytes(copyPath, bytes);

@@ -5,6 +5,7 @@ public class MusicBackGround : MonoBehaviour
 
 
     public static MusicBackGround Instance = null;
+    public static MusicBackGround ge { get { return Instance; } }
 
     public Sprite SoundOnMusicOn;
     public Sprite SoundOffMusicOn;

@@ -7,6 +7,7 @@ public class WindController : MonoBehaviour
 {
     // wind power
     public static WindController wg;
+    public static WindController ge { get { return wg; } }
     public float windStrength;
     public float windStrengthMin = -1f;
     public float windStrengthMax = 1f;
