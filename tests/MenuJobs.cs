@@ -6,11 +6,6 @@ using Xunit;
 /// <summary>The jobs of the main menu, each as the player reaches it from the example host.</summary>
 public class MenuJobs
 {
-    static GameModes State
-    {
-        get { return InitializeGame.instance._gameMode; }
-    }
-
     [Fact]
     public void StartShowsAFreshGame()
     {
@@ -18,11 +13,11 @@ public class MenuJobs
         {
             string screen = game.Host.Screen();
             Assert.Contains("[MainMenu]\nNameMode: Level Mode\nScore: 0/50 Flip\nIsLevel: LEVEL\nHieghtScore: 1\n", screen);
-            Assert.Equal(10, State.Modes.Count);
-            Assert.Equal(20, State.ListBottles.Count);
-            Assert.Equal(new[] { 0 }, State.ListBottles.Where(b => b.IsActive).Select(b => b.Index));
-            Assert.Equal(6, State.Modes.Count(m => m.MapInfo.Count == 225));
-            Assert.Same(State.ListBottles, InitializeGame.ge._gameMode.ListBottles);
+            Assert.Equal(10, Game.State.Modes.Count);
+            Assert.Equal(20, Game.State.ListBottles.Count);
+            Assert.Equal(new[] { 0 }, Game.State.ListBottles.Where(b => b.IsActive).Select(b => b.Index));
+            Assert.Equal(6, Game.State.Modes.Count(m => m.MapInfo.Count == 225));
+            Assert.Same(Game.State.ListBottles, InitializeGame.ge._gameMode.ListBottles);
             Assert.Equal("LevelWall", MainMenuController.Instance.Wall.sprite.name);
         }
     }
@@ -36,8 +31,8 @@ public class MenuJobs
             string prefs = File.ReadAllText(Path.Combine(game.DataPath, "PlayerPrefs.json"));
             Assert.DoesNotContain("Flip", prefs);
             game.Restart();
-            Assert.Equal(10, State.Flip);
-            Assert.Equal(ModelID.EndLess, State.ModesReal);
+            Assert.Equal(10, Game.State.Flip);
+            Assert.Equal(ModelID.EndLess, Game.State.ModesReal);
             Assert.Contains("NameMode: EndLess Mode\nScore: 10/50 Flip\nIsLevel: HIGHSCORE\nHieghtScore: 0\n", game.Host.Screen());
         }
     }
@@ -54,7 +49,7 @@ public class MenuJobs
                 string screen = game.Do("click _btnChangeModes");
                 Assert.Contains("NameMode: " + names[i] + "\n", screen);
                 Assert.Contains("IsLevel: " + labels[i] + "\n", screen);
-                Assert.Equal((ModelID)((i + 1) % 10), State.ModesReal);
+                Assert.Equal((ModelID)((i + 1) % 10), Game.State.ModesReal);
                 Assert.Same(MainMenuController.Instance.LisSprite[(i + 1) % 10], MainMenuController.Instance.Wall.sprite);
                 Assert.Equal((ModelID)((i + 1) % 10), SaveLoadDataManager.LoadData().mode.ModesReal);
             }
@@ -74,11 +69,11 @@ public class MenuJobs
             Assert.Contains("NameMode: Wind Mode\nScore: 0/50 Flip\nIsLevel: LEVEL\n", game.Do("click _btnSelectMode 7"));
             Assert.False(menu.PanelChangeMode.activeSelf);
             Assert.Equal(rest, menu.ListbtnChangeMode[9].transform.position.y, 2);
-            Assert.Equal(ModelID.CityMode, State.ModesReal);
+            Assert.Equal(ModelID.CityMode, Game.State.ModesReal);
             game.Do("click _btnOpen_BackChangeMode", "click _btnSelectMode 9");
-            Assert.Equal(ModelID.TableMode, State.ModesReal);
+            Assert.Equal(ModelID.TableMode, Game.State.ModesReal);
             game.Do("click _btnOpen_BackChangeMode", "click _btnSelectMode 12");
-            Assert.Equal(ModelID.Level, State.ModesReal);
+            Assert.Equal(ModelID.Level, Game.State.ModesReal);
             game.Do("click _btnOpen_BackChangeMode", "click _btnOpen_BackChangeMode");
             Assert.False(menu.PanelChangeMode.activeSelf);
         }
@@ -128,7 +123,7 @@ public class MenuJobs
             Assert.True(menu.listImageBottle[1].activeSelf);
             Assert.True(SaveLoadDataManager.LoadData().mode.ListBottles[1].IsActive);
             game.Do("click _btnBuyBottle 1");
-            Assert.Equal(1, State.IndexBottleReal);
+            Assert.Equal(1, Game.State.IndexBottleReal);
             Assert.False(menu.panelShop.activeSelf);
             game.Do("click _btnOpenShop", "click _btnOpenShop");
             Assert.False(menu.panelShop.activeSelf);
@@ -143,7 +138,7 @@ public class MenuJobs
             string screen = game.Do("click _btnGetCoin");
             Assert.Contains("ad: rewarded video played", screen);
             Assert.Contains("Score: 10/50 Flip\n", screen);
-            Assert.Equal(10, State.Flip);
+            Assert.Equal(10, Game.State.Flip);
         }
     }
 
@@ -185,11 +180,11 @@ public class MenuJobs
             game.Do("click _btnGetCoin", "click _btnExit");
             Assert.True(Engine.QuitRequested);
             game.Restart();
-            Assert.Equal(10, State.Flip);
+            Assert.Equal(10, Game.State.Flip);
             game.Do("click _btnGetCoin", "key Escape");
             Assert.True(Engine.QuitRequested);
             game.Restart();
-            Assert.Equal(20, State.Flip);
+            Assert.Equal(20, Game.State.Flip);
         }
     }
 
