@@ -150,13 +150,19 @@ public static class Scenes
         GameObject ground = root;
         if (type == TypeGround._3_6 || type == TypeGround._8_10)
             ground = Make("Top", root.transform);
-        ground.tag = "GroundBox";
-        ground.layer = GroundLayer;
-        BoxCollider box = ground.AddComponent<BoxCollider>();
-        box.center = new Vector3(0, -1, 0);
-        box.size = new Vector3(1.2f, 2, 2);
-        ground.AddComponent<GroundController>();
+        Ground(ground, 2).AddComponent<GroundController>();
         return Engine.Prefab(root);
+    }
+
+    /// <summary>A box to land on, its top at the object's position.</summary>
+    static GameObject Ground(GameObject go, float height)
+    {
+        go.tag = "GroundBox";
+        go.layer = GroundLayer;
+        BoxCollider box = go.AddComponent<BoxCollider>();
+        box.center = new Vector3(0, -height / 2, 0);
+        box.size = new Vector3(1.2f, height, 2);
+        return go;
     }
 
     static void PlayScene(ModelID mode)
@@ -179,7 +185,8 @@ public static class Scenes
         GameObject bottle = new GameObject("Bottle");
         bottle.tag = "Bottle";
         Rigidbody rb = bottle.AddComponent<Rigidbody>();
-        rb.mass = BottleMass;
+        // With this mass a drag of a few hundred pixels carries the bottle to the next piece.
+        rb.mass = 60;
         rb.drag = 1;
         rb.angularDrag = 0;
         BoxCollider body = bottle.AddComponent<BoxCollider>();
@@ -216,9 +223,6 @@ public static class Scenes
             Drone();
     }
 
-    /// <summary>The mass of the bottle: a drag of a few hundred pixels reaches the next piece.</summary>
-    public static float BottleMass = 60;
-
     /// <summary>The wind blows along +x from high above the course, so it reaches a flying bottle.</summary>
     static void Wind(Transform canvas)
     {
@@ -234,13 +238,7 @@ public static class Scenes
     /// <summary>A flying platform and the three paths it may take.</summary>
     static void Drone()
     {
-        GameObject drone = new GameObject("Drone");
-        drone.tag = "GroundBox";
-        drone.layer = GroundLayer;
-        BoxCollider box = drone.AddComponent<BoxCollider>();
-        box.center = new Vector3(0, -0.1f, 0);
-        box.size = new Vector3(1.2f, 0.2f, 2);
-        drone.AddComponent<GroundMove>();
+        Ground(new GameObject("Drone"), 0.2f).AddComponent<GroundMove>();
         Path("Drone", new Vector3(1.5f, 1, 0.5f), new Vector3(4.5f, 1, 0.5f));
         Path("Drone2", new Vector3(1.5f, 3, 0.5f), new Vector3(4.5f, 3, 0.5f), new Vector3(3, 3.7f, 0.5f));
         Path("Drone3", new Vector3(3, 0.5f, 0.5f), new Vector3(3, 3.5f, 0.5f));

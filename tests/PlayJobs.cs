@@ -40,7 +40,7 @@ public class PlayJobs
             Assert.Equal(StatusBottle.Start, AddForceForObject.instance.sttBot);
             Assert.Equal(before, Game.Bottle.transform.position);
             Game.Drag(300, 300, 450, 650);
-            Assert.Equal(Vector3.Distance(new Vector3(300, 300), new Vector3(450, 650)) * 90, AddForceForObject.instance._power, 1);
+            Assert.Equal(Vector3.Distance(new Vector3(300, 300, 0), new Vector3(450, 650, 0)) * 90, AddForceForObject.instance._power, 1);
             Engine.Run(0.2f);
             Assert.Equal(StatusBottle.Fly, AddForceForObject.instance.sttBot);
             Assert.True(Game.Bottle.transform.position.y > before.y + 0.5f);

@@ -182,27 +182,26 @@ public class Rules
         }
     }
 
+    static bool Throws(float length)
+    {
+        Game.Drag(300, 300, 300, 300 + length);
+        Engine.Frame();
+        return AddForceForObject.instance.sttBot == StatusBottle.Fly;
+    }
+
     [Fact]
     public void ADragTooWeakForTheModeThrowsNothing()
     {
         using (Game game = new Game())
         {
             game.Do("click _btnPlay");
-            Game.Drag(300, 300, 300, 380);
-            Engine.Frame();
-            Assert.Equal(StatusBottle.Start, AddForceForObject.instance.sttBot);
-            Game.Drag(300, 300, 300, 420);
-            Engine.Frame();
-            Assert.Equal(StatusBottle.Fly, AddForceForObject.instance.sttBot);
+            Assert.False(Throws(80));
+            Assert.True(Throws(120));
             game.Do("click _btnGotoMenu");
             game.Select(9);
             game.Do("click _btnPlay");
-            Game.Drag(300, 300, 300, 420);
-            Engine.Frame();
-            Assert.Equal(StatusBottle.Start, AddForceForObject.instance.sttBot);
-            Game.Drag(300, 300, 300, 440);
-            Engine.Frame();
-            Assert.Equal(StatusBottle.Fly, AddForceForObject.instance.sttBot);
+            Assert.False(Throws(120));
+            Assert.True(Throws(140));
         }
     }
 

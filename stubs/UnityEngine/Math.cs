@@ -27,11 +27,6 @@ namespace UnityEngine
         public float y;
         public float z;
 
-        public Vector3(float x, float y)
-            : this(x, y, 0)
-        {
-        }
-
         public Vector3(float x, float y, float z)
         {
             this.x = x;
@@ -64,19 +59,9 @@ namespace UnityEngine
             return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
         }
 
-        public static Vector3 operator -(Vector3 a)
-        {
-            return new Vector3(-a.x, -a.y, -a.z);
-        }
-
         public static Vector3 operator *(Vector3 a, float d)
         {
             return new Vector3(a.x * d, a.y * d, a.z * d);
-        }
-
-        public static Vector3 operator *(float d, Vector3 a)
-        {
-            return a * d;
         }
 
         public static Vector3 operator /(Vector3 a, float d)
@@ -145,11 +130,6 @@ namespace UnityEngine
             float angle = Angle(a, b) * t;
             Vector3 dir = axis.magnitude < 1e-6f ? a / la : Quaternion.AngleAxis(angle, axis) * (a / la);
             return dir * (la + (lb - la) * t);
-        }
-
-        public override string ToString()
-        {
-            return "(" + x.ToString("0.00") + ", " + y.ToString("0.00") + ", " + z.ToString("0.00") + ")";
         }
     }
 
@@ -278,7 +258,7 @@ namespace UnityEngine
         /// <summary>An int from min up to, but not including, max.</summary>
         public static int Range(int min, int max)
         {
-            return max <= min ? min : rng.Next(min, max);
+            return rng.Next(min, max);
         }
 
         /// <summary>A float from min to max, both included.</summary>

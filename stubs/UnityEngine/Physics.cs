@@ -11,8 +11,6 @@ namespace UnityEngine
     public enum ForceMode
     {
         Force = 0,
-        Impulse = 1,
-        VelocityChange = 2,
         Acceleration = 5
     }
 
@@ -51,12 +49,7 @@ namespace UnityEngine
 
         public void AddForce(Vector3 f, ForceMode mode)
         {
-            if (mode == ForceMode.Force)
-                force += f;
-            else if (mode == ForceMode.Acceleration)
-                force += f * mass;
-            else
-                force += (mode == ForceMode.Impulse ? f : f * mass) / Time.fixedDeltaTime;
+            force += mode == ForceMode.Acceleration ? f * mass : f;
         }
 
         public void AddTorque(Vector3 t)
@@ -116,11 +109,6 @@ namespace UnityEngine
         public Transform transform
         {
             get { return collider.transform; }
-        }
-
-        public GameObject gameObject
-        {
-            get { return collider.gameObject; }
         }
     }
 
