@@ -81,7 +81,6 @@ public class GameHost
                 return;
             }
         }
-        Engine.TakePrinted();
         throw new ArgumentException("no script in the scene has " + method);
     }
 
