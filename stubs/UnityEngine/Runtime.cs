@@ -5,8 +5,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.IO.Compression;
 using System.Text.Json;
+using StbImageWriteSharp;
 
 namespace UnityEngine
 {
@@ -277,53 +277,12 @@ namespace UnityEngine
         {
         }
 
-        /// <summary>An 8-bit RGB PNG of the texture.</summary>
+        /// <summary>An 8-bit RGB PNG of the texture, written by StbImageWriteSharp.</summary>
         public byte[] EncodeToPNG()
         {
-            MemoryStream raw = new MemoryStream();
-            using (ZLibStream z = new ZLibStream(raw, CompressionLevel.Fastest, true))
-                for (int row = height - 1; row >= 0; row--)
-                {
-                    z.WriteByte(0);
-                    z.Write(pixels, row * width * 3, width * 3);
-                }
             MemoryStream png = new MemoryStream();
-            png.Write(new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 }, 0, 8);
-            byte[] header = new byte[13];
-            BigEndian(header, 0, width);
-            BigEndian(header, 4, height);
-            header[8] = 8;
-            header[9] = 2;
-            Chunk(png, "IHDR", header);
-            Chunk(png, "IDAT", raw.ToArray());
-            Chunk(png, "IEND", new byte[0]);
+            new ImageWriter().WritePng(pixels, width, height, ColorComponents.RedGreenBlue, png);
             return png.ToArray();
-        }
-
-        static void BigEndian(byte[] b, int at, int value)
-        {
-            b[at] = (byte)(value >> 24);
-            b[at + 1] = (byte)(value >> 16);
-            b[at + 2] = (byte)(value >> 8);
-            b[at + 3] = (byte)value;
-        }
-
-        static void Chunk(Stream s, string type, byte[] data)
-        {
-            byte[] b = new byte[data.Length + 12];
-            BigEndian(b, 0, data.Length);
-            for (int i = 0; i < 4; i++)
-                b[4 + i] = (byte)type[i];
-            Array.Copy(data, 0, b, 8, data.Length);
-            uint crc = 0xFFFFFFFF;
-            for (int i = 4; i < 8 + data.Length; i++)
-            {
-                crc ^= b[i];
-                for (int k = 0; k < 8; k++)
-                    crc = (crc & 1) != 0 ? 0xEDB88320 ^ (crc >> 1) : crc >> 1;
-            }
-            BigEndian(b, 8 + data.Length, (int)~crc);
-            s.Write(b, 0, b.Length);
         }
     }
 }
