@@ -106,7 +106,6 @@ public class CheckEvenForBottle : MonoBehaviour {
 				{
 					isGround = true;
 			}
-			isGround = true;
 		}
 	}
 
@@ -456,8 +455,9 @@ public class CheckEvenForBottle : MonoBehaviour {
 	IEnumerator DelayCheckInGround(Collision col)
 	{
 		// CityMode wind is zeroed while the bottle settles so that it cannot tip a standing
-		// bottle. PlayNext restores the saved value on a CityMode win.
-		if (InitializeGame.ge._gameMode.ModesReal == ModelID.CityMode) {
+		// bottle. PlayNext restores the saved value on a CityMode win. A restarted check finds it
+		// zeroed already and keeps the value saved first.
+		if (InitializeGame.ge._gameMode.ModesReal == ModelID.CityMode && WindController.ge.windStrength != 0) {
 			
 			WindSupootTemp = WindController.ge.windStrength;
 			WindController.ge.windStrength = 0;

@@ -56,10 +56,13 @@ public class GroundMove : MonoBehaviour
     /// </summary>
     public void OnCollisionExit(Collision tag)
     {
+        //Bottle以外が離れても動かない
+        if (tag.transform.tag != "Bottle")
+            return;
         //ランダムに移動
         switch (Random.Range(0, 3))
         {
-            // Runs when any collider leaves, not only a bottle, and starts a fresh random path.
+            // Runs when the bottle leaves, and starts a fresh random path.
             case 0: //Drone1回転移動
                 iTween.MoveTo(gameObject, iTween.Hash("path", iTweenPath.GetPath("Drone"), "time", 40, "easetype", iTween.EaseType.linear, "LoopType", iTween.LoopType.pingPong));
                 break;

@@ -325,8 +325,8 @@ public class InitializeGame : MonoBehaviour
 					}
 				}
 			// Every ModelID without its own case lands here, not just TableMode. This includes
-			// EndLess, FreeMode and DroneMode if CreateMap is ever called with them. Their courses
-			// would be built from the furniture pieces below.
+			// EndLess, FreeMode and DroneMode, whose single starting piece is drawn from the
+			// furniture pieces below.
 			case ModelID.TableMode:
 			default:
 				// The index bands are 0 to 9 with 14 pieces (no TuLanh or CuSac), 10 to 49 with 16
@@ -1413,30 +1413,12 @@ public class InitializeGame : MonoBehaviour
 					case 2:
 						d.ModesID = ModelID.EndLess;
 						d.isLevel = false;
-						// EndLess starts with a single piece rather than a full course. Its type
-						// is drawn from every TypeGround member, not from a mode-specific pool.
-						// The pose is always the LoaThung-like default (Y 1.1 below to 2.7, Z 0.5,
-						// flipped, scale 80), whatever type is drawn. PotisionBottle and ListTemp
-						// are left unset on this piece.
+						// EndLess starts with a single piece rather than a full course: the first
+						// piece of a course built for the mode, so its type comes from the
+						// furniture band of RandomTypeGround and its pose and bottle offset from
+						// CreateMap's table for that type.
 						List<MapInfo> list2 = new List<MapInfo>();
-						MapInfo map = new MapInfo();
-						map.ID = 0;
-						TypeGround type = RandomEnumValue<TypeGround>();
-						map.Type = type;
-						map.PositionX = 0;
-						map.PositionY = UnityEngine.Random.Range(-1.1f, 2.7f);
-						map.PositionZ = 0.5f;
-						map.RotionX = 180;
-						map.RotionY = 0;
-						map.RotionZ = 180;
-						map.ScaleX = map.ScaleY = map.ScaleZ = 80;
-						map.vector1X = 0;
-						map.vector1Y = 0;
-						map.vector1Z = 0;
-						map.vector2X = 0;
-						map.vector2Y = 0;
-						map.vector2Z = 0;
-						map.IsWinThisLevel = false;
+						MapInfo map = CreateMap(ModelID.EndLess)[0];
 						list2.Add(map);
 						d.MapInfo = list2;
 						break;
@@ -1462,27 +1444,10 @@ public class InitializeGame : MonoBehaviour
 					case 6:
 						d.ModesID = ModelID.FreeMode;
 						d.isLevel = false;
-						// FreeMode also starts with the same single random piece as EndLess, built
-						// the same way with PotisionBottle and ListTemp unset.
+						// FreeMode also starts with a single random piece, built the same way as
+						// EndLess.
 						List<MapInfo> list3 = new List<MapInfo>();
-						MapInfo map30 = new MapInfo();
-						map30.ID = 0;
-						TypeGround type30 = RandomEnumValue<TypeGround>();
-						map30.Type = type30;
-						map30.PositionX = 0;
-						map30.PositionY = UnityEngine.Random.Range(-1.1f, 2.7f);
-						map30.PositionZ = 0.5f;
-						map30.RotionX = 180;
-						map30.RotionY = 0;
-						map30.RotionZ = 180;
-						map30.ScaleX = map30.ScaleY = map30.ScaleZ = 80;
-						map30.vector1X = 0;
-						map30.vector1Y = 0;
-						map30.vector1Z = 0;
-						map30.vector2X = 0;
-						map30.vector2Y = 0;
-						map30.vector2Z = 0;
-						map30.IsWinThisLevel = false;
+						MapInfo map30 = CreateMap(ModelID.FreeMode)[0];
 						list3.Add(map30);
 						d.MapInfo = list3;
 						break;
@@ -1506,24 +1471,7 @@ public class InitializeGame : MonoBehaviour
 						d.isLevel = false;
 						// DroneMode also starts with the same single random piece as EndLess.
 						List<MapInfo> list7 = new List<MapInfo>();
-						MapInfo map7 = new MapInfo();
-						map7.ID = 0;
-						TypeGround type7 = RandomEnumValue<TypeGround>();
-						map7.Type = type7;
-						map7.PositionX = 0;
-						map7.PositionY = UnityEngine.Random.Range(-1.1f, 2.7f);
-						map7.PositionZ = 0.5f;
-						map7.RotionX = 180;
-						map7.RotionY = 0;
-						map7.RotionZ = 180;
-						map7.ScaleX = map7.ScaleY = map7.ScaleZ = 80;
-						map7.vector1X = 0;
-						map7.vector1Y = 0;
-						map7.vector1Z = 0;
-						map7.vector2X = 0;
-						map7.vector2Y = 0;
-						map7.vector2Z = 0;
-						map7.IsWinThisLevel = false;
+						MapInfo map7 = CreateMap(ModelID.DroneMode)[0];
 						list7.Add(map7);
 						d.MapInfo = list7;
 						break;
@@ -1531,27 +1479,10 @@ public class InitializeGame : MonoBehaviour
 					case 10:
 						d.ModesID = ModelID.TableMode;
 						d.isLevel = false;
-						// TableMode also gets only a single random piece here. The TableMode index
-						// bands in RandomTypeGround are never used for it in this method.
+						// TableMode also gets only a single random piece here, drawn from the
+						// first TableMode index band in RandomTypeGround.
 						List<MapInfo> list8 = new List<MapInfo>();
-						MapInfo map8 = new MapInfo();
-						map8.ID = 0;
-						TypeGround type8 = RandomEnumValue<TypeGround>();
-						map8.Type = type8;
-						map8.PositionX = 0;
-						map8.PositionY = UnityEngine.Random.Range(-1.1f, 2.7f);
-						map8.PositionZ = 0.5f;
-						map8.RotionX = 180;
-						map8.RotionY = 0;
-						map8.RotionZ = 180;
-						map8.ScaleX = map8.ScaleY = map8.ScaleZ = 80;
-						map8.vector1X = 0;
-						map8.vector1Y = 0;
-						map8.vector1Z = 0;
-						map8.vector2X = 0;
-						map8.vector2Y = 0;
-						map8.vector2Z = 0;
-						map8.IsWinThisLevel = false;
+						MapInfo map8 = CreateMap(ModelID.TableMode)[0];
 						list8.Add(map8);
 						d.MapInfo = list8;
 						break;

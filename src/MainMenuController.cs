@@ -756,6 +756,7 @@ public class MainMenuController : MonoBehaviour
         tex.ReadPixels(new Rect(0, 0, width, height), 0, 0);
         tex.Apply();
         byte[] screenshot = tex.EncodeToPNG();
+        Destroy(tex);
         Save(screenshot);
     }
     

@@ -32,12 +32,15 @@ public class SuggestController : MonoBehaviour {
         }
     }
     /// <summary>
-    /// Replays the hint from StartPos; obj must still exist, since destroyImage removes it half a
+    /// Replays the hint from StartPos on a new image, since destroyImage removes the last one half a
     /// second after each run.
     /// </summary>
     public void againImage()
     {
-        obj.transform.position = GameController.gg.StartPos;
+        Destroy(obj);
+        obj = Instantiate(ImageSuggest, GameController.gg.StartPos, Quaternion.identity);
+        obj.transform.SetParent(PanelFirst);
+        obj.transform.rotation = Quaternion.Euler(0f, 0f, 45f);
         iTween.MoveTo(obj, iTween.Hash(
             "position", GameController.gg.EndPos,
              "time", 0.75f,

@@ -36,8 +36,8 @@ public class WindController : MonoBehaviour
         StartCoroutine(DelayWind());
     }
 
-    // Update is called once per frame
-    void Update()
+    // FixedUpdate is called once per physics step, so the push does not depend on the frame rate
+    void FixedUpdate()
     {
 
         if (windTransformPosition != null && windTransformRotation != null)

@@ -71,7 +71,7 @@ public class PlayJobs
             Assert.True(Game.Bottle.GetComponent<CheckEvenForBottle>().patical.activeSelf);
             Assert.Equal(GameOver.Playing, GameController.instance.isDie);
             Assert.Equal(Game.Bottle.transform.position.x, Camera.main.transform.position.x, 2);
-            screen = game.Do("drag 300 300 350 600");
+            screen = game.Do("drag 300 300 380 620");
             Assert.Contains("HieghtScore: 3\n", screen);
         }
     }
@@ -107,34 +107,40 @@ public class PlayJobs
             Assert.Contains("WindStrength: Wind: " + strength * 4 + "\n", screen);
             Assert.Equal(strength > 0, wind.GioXuoi.activeSelf);
             Assert.Equal(strength <= 0, wind.GioNguoc.activeSelf);
-            Game.Drag(300, 300, 400, 550);
+            Game.Drag(300, 300, 400, 500);
             Rigidbody rb = Game.Bottle.GetComponent<Rigidbody>();
             Engine.Run(0.2f);
             Game.RunUntil(() => rb.velocity == Vector3.zero);
             Engine.Frame();
             Assert.Equal(0, wind.windStrength);
+            // Still rocking at the first check, so the check starts again.
+            rb.velocity = new Vector3(1, 0, 0);
+            Engine.Run(0.2f);
+            rb.velocity = Vector3.zero;
             Assert.Contains("sound: win", game.Do("wait 2"));
             Assert.Equal(strength, wind.windStrength);
         }
     }
 
     [Fact]
-    public void WindPushesAFlyingBottle()
+    public void WindPushesAFlyingBottleAtAnyFrameRate()
     {
-        float[] x = new float[2];
-        for (int i = 0; i < 2; i++)
+        float[] x = new float[3];
+        for (int i = 0; i < 3; i++)
         {
             using (Game game = new Game())
             {
                 game.Select(7);
                 game.Do("click _btnPlay");
                 WindController.wg.windStrength = i == 0 ? -0.5f : 0.5f;
+                Application.targetFrameRate = i == 2 ? 120 : 60;
                 Game.Drag(300, 300, 300, 800);
                 Engine.Run(1f);
                 x[i] = Game.Bottle.transform.position.x;
             }
         }
         Assert.True(x[1] > x[0] + 0.1f);
+        Assert.Equal(x[1], x[2], 2);
     }
 
     [Fact]
@@ -151,6 +157,8 @@ public class PlayJobs
             Assert.NotEqual(moving, drone.transform.position);
             Game.Drag(300, 300, 400, 850);
             Game.RunUntil(() => drone.GetComponent<iTween>() == null);
+            // Another collider leaving does not start it again.
+            drone.GetComponent<GroundMove>().OnCollisionExit(new Collision { collider = Engine.LiveObjects().Single(o => o.name == "Floor").GetComponent<Collider>() });
             Vector3 stopped = drone.transform.position;
             string screen = game.Do("wait 0.9");
             Assert.Contains("sound: win", screen);
@@ -187,6 +195,11 @@ public class PlayJobs
             Engine.Run(won.ListTemp.Count * Time.fixedDeltaTime);
             Assert.True(ghost == null);
             Assert.True(hint == null);
+            Object.FindObjectOfType<SuggestController>().againImage();
+            Engine.Frame();
+            hint = Engine.LiveObjects().Single(o => o.name == "Hint(Clone)");
+            Engine.Run(0.8f);
+            Assert.Equal(new Vector3(300, 800, 0), hint.transform.position);
         }
     }
 

@@ -66,6 +66,13 @@ public class Rules
             Assert.True(Pool(ModelID.TableMode, 10).SetEquals(first.Concat(new[] { TypeGround.TuLanh, TypeGround.CuSac })));
             Assert.True(Pool(ModelID.TableMode, 50).SetEquals(new[] { TypeGround.CuSac, TypeGround.LoViSong, TypeGround.LoaThung, TypeGround.TuSach, TypeGround.BinhDung, TypeGround.Lamp, TypeGround.DenVuongDo, TypeGround.DenVuongVang, TypeGround.LoViSongNew }));
             Assert.True(Pool(ModelID.TableMode, 100).SetEquals(new[] { TypeGround.LoaThung }));
+            foreach (ModesDetail single in Game.State.Modes.Where(m => m.MapInfo.Count == 1))
+            {
+                MapInfo piece = single.MapInfo[0];
+                Assert.Contains(piece.Type, first);
+                MapInfo same = Enumerable.Range(0, 100).SelectMany(i => InitializeGame.instance.CreateMap(ModelID.TableMode).Take(10)).First(m => m.Type == piece.Type);
+                Assert.Equal(new[] { same.PositionZ, same.RotionX, same.ScaleX, same.PotisionBottle }, new[] { piece.PositionZ, piece.RotionX, piece.ScaleX, piece.PotisionBottle });
+            }
         }
     }
 
@@ -88,6 +95,12 @@ public class Rules
                 string screen = game.Drop(Above(1), tilts[i]);
                 Assert.Contains(i < 2 ? "sound: win" : "sound: fail", screen);
             }
+        }
+        using (Game game = new Game())
+        {
+            // Upright on the piece's edge, with the ground probe beside it.
+            game.Do("click _btnPlay");
+            Assert.Contains("sound: fail", game.Drop(Above(1) + new Vector3(0.82f, 0, 0), 0));
         }
     }
 
@@ -154,8 +167,8 @@ public class Rules
         using (Game game = new Game())
         {
             game.Select(6);
-            game.Do("click _btnPlay", "drag 300 300 400 500");
-            Assert.Contains("IsLevel: SCORE\nHieghtScore: 2\nTries: TRIES 0/30\n", game.Do("drag 300 300 400 550"));
+            game.Do("click _btnPlay", "drag 300 300 450 550");
+            Assert.Contains("IsLevel: SCORE\nHieghtScore: 2\nTries: TRIES 0/30\n", game.Do("drag 300 300 450 550"));
             Assert.Contains("IsLevel: SCORE\nHieghtScore: 2\nTries: TRIES 1/30\n", game.Drop(new Vector3(-5, 0, 0.5f), 0));
             Assert.Contains("NameMode: Challenge Mode\nScore: 2/50 Flip\nIsLevel: HIGHSCORE\nHieghtScore: 2\n", game.Do("click _btnGotoMenu"));
             ModesDetail challenge = Game.State.Modes[6];
