@@ -9,7 +9,6 @@ using UnityEngine;
 public class AddForceForObject : MonoBehaviour
 {
     public static AddForceForObject instance;
-    public static AddForceForObject dw { get { return instance; } }
 
     public Vector3 posAddforce = Vector3.one;
     public float _power;
@@ -64,13 +63,13 @@ public class AddForceForObject : MonoBehaviour
             if((hightBottle-1) > transform.position.y)
             {
                 if (transform.eulerAngles.z > -35 && transform.eulerAngles.z < 35)  {
-                    if (InitializeGame.instance._gameMode.ModesReal == ModelID.TableMode)
+                    if (InitializeGame.Instance._gameMode.ModesReal == ModelID.TableMode)
                         rb.angularDrag = 0.5f;
                     else
                          rb.angularDrag = 1.1f;
                 }
                 else  {
-                    if (InitializeGame.instance._gameMode.ModesReal == ModelID.TableMode)
+                    if (InitializeGame.Instance._gameMode.ModesReal == ModelID.TableMode)
                         rb.angularDrag = 0.5f;
                     else
                         rb.angularDrag = 1.1f;
@@ -119,7 +118,7 @@ public class AddForceForObject : MonoBehaviour
                 float force = 0.0f;
                 // These are the minimum powers. The drag sets power to pixel distance × 90, so
                 // TableMode needs about 134 px (12000 / 90) and other modes about 89 px.
-                if (InitializeGame.instance._gameMode.ModesReal == ModelID.TableMode)
+                if (InitializeGame.Instance._gameMode.ModesReal == ModelID.TableMode)
                     force = 12000;
                 else
                     force = 8000;
@@ -130,7 +129,7 @@ public class AddForceForObject : MonoBehaviour
                     // 1.
                     Vector3 vec1 = new Vector3(posAddforce.y != 0 ? posAddforce.x / posAddforce.y : 1f, 1, 0);
                     rb.AddForce(vec1 * _power );
-                    if (InitializeGame.instance._gameMode.ModesReal == ModelID.TableMode)
+                    if (InitializeGame.Instance._gameMode.ModesReal == ModelID.TableMode)
                         _rotation = 20000;
                     else
                         _rotation = 4600;

@@ -9,7 +9,6 @@ public class CameraFollow : MonoBehaviour {
     public GameObject Bottle;
     private float _tempPosSlerp;
     public static CameraFollow instance;
-    public static CameraFollow ge { get { return instance; } }
     public StatusCamera sttCam;
     public Vector2 veloccity;
     public float smoothtimeX;
@@ -43,7 +42,7 @@ public class CameraFollow : MonoBehaviour {
         {
             Bottle = GameObject.FindGameObjectWithTag("Bottle");
         }
-        switch (InitializeGame.instance._gameMode.ModesReal)
+        switch (InitializeGame.Instance._gameMode.ModesReal)
         {
             case ModelID.Level:
             case ModelID.Impossible:

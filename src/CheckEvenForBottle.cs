@@ -115,19 +115,19 @@ public class CheckEvenForBottle : MonoBehaviour {
 		// Landings are judged only before the failure latch is set, and only while the bottle is
 		// in the Fly state.
 		if (isWin2 == false) {
-			ModelID li = InitializeGame.ge._gameMode.ModesReal;
+			ModelID li = InitializeGame.Instance._gameMode.ModesReal;
 			switch (li) {
 			case ModelID.Level:
 				{
-					if (AddForceForObject.dw.sttBot == StatusBottle.Fly) {
+					if (AddForceForObject.instance.sttBot == StatusBottle.Fly) {
 						if (col.transform.tag == "GroundBox") {
 							// With checkLoopMap on, levels wrap onto map IDs 1..220 as Level % 220
 							// + 1. For example, level 219 gives 220, level 220 gives 1 and level
 							// 221 gives 2. With it off, the map ID equals the level.
-							if (GameController.ge.checkLoopMap) {
-								temp2 = GameController.ge.model.Level % 220;
+							if (GameController.instance.checkLoopMap) {
+								temp2 = GameController.instance.model.Level % 220;
 								temp2++;
-							} else 	temp2 = GameController.ge.model.Level;
+							} else 	temp2 = GameController.instance.model.Level;
 
 							// A GroundBox counts only if it belongs to the current level's map.
 							// Touching any other platform fails at once. This needs a
@@ -155,7 +155,7 @@ public class CheckEvenForBottle : MonoBehaviour {
 			// match.
 			case ModelID.EndLess:
 				{
-					if (AddForceForObject.dw.sttBot == StatusBottle.Fly) {
+					if (AddForceForObject.instance.sttBot == StatusBottle.Fly) {
 						if (col.transform.tag == "GroundBox") {
 							StartCoroutine (DelayCheckInGround (col));
 						} else {
@@ -168,12 +168,12 @@ public class CheckEvenForBottle : MonoBehaviour {
 				}
 			case ModelID.Impossible:
 				{
-					if (AddForceForObject.dw.sttBot == StatusBottle.Fly) {
+					if (AddForceForObject.instance.sttBot == StatusBottle.Fly) {
 						if (col.transform.tag == "GroundBox") {
-							if (GameController.ge.checkLoopMap) {
-								temp2 = GameController.ge.model.Level % 220;
+							if (GameController.instance.checkLoopMap) {
+								temp2 = GameController.instance.model.Level % 220;
 								temp2++;
-							} else 	temp2 = GameController.ge.model.Level;
+							} else 	temp2 = GameController.instance.model.Level;
 
 
 							if (col.transform.GetComponent<GroundController> ().map.ID == temp2) {
@@ -185,15 +185,15 @@ public class CheckEvenForBottle : MonoBehaviour {
 								// Impossible mode throws away its run on any miss. It builds a
 								// fresh map list and goes back to level 1 before the fail flow
 								// starts.
-								GameController.ge.model.MapInfo = InitializeGame.ge.CreateMap (ModelID.Impossible);
-								GameController.ge.model.Level = 1;
+								GameController.instance.model.MapInfo = InitializeGame.Instance.CreateMap (ModelID.Impossible);
+								GameController.instance.model.Level = 1;
 								StartCoroutine (PlayerDie ());
 							}
 						} else {
 
 							isWin2 = true;
-							GameController.ge.model.MapInfo = InitializeGame.ge.CreateMap (ModelID.Impossible);
-							GameController.ge.model.Level = 1;
+							GameController.instance.model.MapInfo = InitializeGame.Instance.CreateMap (ModelID.Impossible);
+							GameController.instance.model.Level = 1;
 							StartCoroutine (PlayerDie ());
 						}
 					} 
@@ -201,12 +201,12 @@ public class CheckEvenForBottle : MonoBehaviour {
 				}
 			case ModelID.Zenmode:
 				{
-					if (AddForceForObject.dw.sttBot == StatusBottle.Fly) {
+					if (AddForceForObject.instance.sttBot == StatusBottle.Fly) {
 						if (col.transform.tag == "GroundBox") {
-							if (GameController.ge.checkLoopMap) {
-								temp2 = GameController.ge.model.Level % 220;
+							if (GameController.instance.checkLoopMap) {
+								temp2 = GameController.instance.model.Level % 220;
 								temp2++;
-							} else 	temp2 = GameController.ge.model.Level;
+							} else 	temp2 = GameController.instance.model.Level;
 							if (col.transform.GetComponent<GroundController> ().map.ID == temp2) {
 								StartCoroutine (DelayCheckInGround (col));
 							}
@@ -225,12 +225,12 @@ public class CheckEvenForBottle : MonoBehaviour {
 				}
 			case ModelID.SpaceMode:
 				{
-					if (AddForceForObject.dw.sttBot == StatusBottle.Fly) {
+					if (AddForceForObject.instance.sttBot == StatusBottle.Fly) {
 						if (col.transform.tag == "GroundBox") {
-							if (GameController.ge.checkLoopMap) {
-								temp2 = GameController.ge.model.Level % 220;
+							if (GameController.instance.checkLoopMap) {
+								temp2 = GameController.instance.model.Level % 220;
 								temp2++;
-							} else 	temp2 = GameController.ge.model.Level;
+							} else 	temp2 = GameController.instance.model.Level;
 							if (col.transform.GetComponent<GroundController> ().map.ID == temp2) {
 								StartCoroutine (DelayCheckInGround (col));
 							}
@@ -249,7 +249,7 @@ public class CheckEvenForBottle : MonoBehaviour {
 				}
 			case ModelID.FreeMode:
 				{
-					if (AddForceForObject.dw.sttBot == StatusBottle.Fly) {
+					if (AddForceForObject.instance.sttBot == StatusBottle.Fly) {
 						if (col.transform.tag == "GroundBox") {
 							StartCoroutine (DelayCheckInGround (col));
 						} else {
@@ -262,12 +262,12 @@ public class CheckEvenForBottle : MonoBehaviour {
 				}
 			case ModelID.ChallengeMode:
 				{
-					if (AddForceForObject.dw.sttBot == StatusBottle.Fly) {
+					if (AddForceForObject.instance.sttBot == StatusBottle.Fly) {
 						if (col.transform.tag == "GroundBox") {
-							if (GameController.ge.checkLoopMap) {
-								temp2 = GameController.ge.model.Level % 220;
+							if (GameController.instance.checkLoopMap) {
+								temp2 = GameController.instance.model.Level % 220;
 								temp2++;
-							} else 	temp2 = GameController.ge.model.Level;
+							} else 	temp2 = GameController.instance.model.Level;
 							if (col.transform.GetComponent<GroundController> ().map.ID == temp2) {
 								StartCoroutine (DelayCheckInGround (col));
 							}
@@ -286,12 +286,12 @@ public class CheckEvenForBottle : MonoBehaviour {
 				}
 			case ModelID.CityMode:
 				{
-					if (AddForceForObject.dw.sttBot == StatusBottle.Fly) {
+					if (AddForceForObject.instance.sttBot == StatusBottle.Fly) {
 						if (col.transform.tag == "GroundBox") {
-							if (GameController.ge.checkLoopMap) {
-								temp2 = GameController.ge.model.Level % 220;
+							if (GameController.instance.checkLoopMap) {
+								temp2 = GameController.instance.model.Level % 220;
 								temp2++;
-							} else 	temp2 = GameController.ge.model.Level;
+							} else 	temp2 = GameController.instance.model.Level;
 							if (col.transform.GetComponent<GroundController> ().map.ID == temp2) {
 								StartCoroutine (DelayCheckInGround (col));
 							}
@@ -310,7 +310,7 @@ public class CheckEvenForBottle : MonoBehaviour {
 				}
 			case ModelID.DroneMode:
 				{
-					if (AddForceForObject.dw.sttBot == StatusBottle.Fly) {
+					if (AddForceForObject.instance.sttBot == StatusBottle.Fly) {
 						if (col.transform.tag == "GroundBox") {
 							StartCoroutine (DelayCheckInGround (col));
 						} else {
@@ -323,7 +323,7 @@ public class CheckEvenForBottle : MonoBehaviour {
 				}
 			case ModelID.TableMode:
 				{
-					if (AddForceForObject.dw.sttBot == StatusBottle.Fly) {
+					if (AddForceForObject.instance.sttBot == StatusBottle.Fly) {
 						if (col.transform.tag == "GroundBox") {
 							StartCoroutine (DelayCheckInGround (col));
 						} else {
@@ -340,7 +340,7 @@ public class CheckEvenForBottle : MonoBehaviour {
 			// Touching the Plane is always a fail. Only Impossible mode also rebuilds its map and
 			// resets to level 1.
 			if (col.transform.tag == "Plane") {
-				switch (InitializeGame.ge._gameMode.ModesReal) {
+				switch (InitializeGame.Instance._gameMode.ModesReal) {
 				case ModelID.Level:
 					{
 						break;
@@ -351,8 +351,8 @@ public class CheckEvenForBottle : MonoBehaviour {
 					}
 				case ModelID.Impossible:
 					{
-						GameController.ge.model.MapInfo = InitializeGame.ge.CreateMap (ModelID.Impossible);
-						GameController.ge.model.Level = 1;
+						GameController.instance.model.MapInfo = InitializeGame.Instance.CreateMap (ModelID.Impossible);
+						GameController.instance.model.Level = 1;
 						break;
 					}
 				case ModelID.Zenmode:
@@ -395,9 +395,9 @@ public class CheckEvenForBottle : MonoBehaviour {
 	{
 		// Entering a GroundBox trigger fails the throw. This applies both in flight and during
 		// EndTrue, so it can override a landing that was just accepted.
-		if (AddForceForObject.dw.sttBot == StatusBottle.Fly || AddForceForObject.dw.sttBot == StatusBottle.EndTrue) {
+		if (AddForceForObject.instance.sttBot == StatusBottle.Fly || AddForceForObject.instance.sttBot == StatusBottle.EndTrue) {
 			if (col.transform.tag == "GroundBox") {
-				switch (InitializeGame.ge._gameMode.ModesReal) {
+				switch (InitializeGame.Instance._gameMode.ModesReal) {
 				case ModelID.Level:
 					{
 						break;
@@ -408,8 +408,8 @@ public class CheckEvenForBottle : MonoBehaviour {
 					}
 				case ModelID.Impossible:
 					{
-						GameController.ge.model.MapInfo = InitializeGame.ge.CreateMap (ModelID.Impossible);
-						GameController.ge.model.Level = 1;
+						GameController.instance.model.MapInfo = InitializeGame.Instance.CreateMap (ModelID.Impossible);
+						GameController.instance.model.Level = 1;
 						break;
 					}
 				case ModelID.Zenmode:
@@ -457,10 +457,10 @@ public class CheckEvenForBottle : MonoBehaviour {
 		// CityMode wind is zeroed while the bottle settles so that it cannot tip a standing
 		// bottle. PlayNext restores the saved value on a CityMode win. A restarted check finds it
 		// zeroed already and keeps the value saved first.
-		if (InitializeGame.ge._gameMode.ModesReal == ModelID.CityMode && WindController.ge.windStrength != 0) {
+		if (InitializeGame.Instance._gameMode.ModesReal == ModelID.CityMode && WindController.instance.windStrength != 0) {
 			
-			WindSupootTemp = WindController.ge.windStrength;
-			WindController.ge.windStrength = 0;
+			WindSupootTemp = WindController.instance.windStrength;
+			WindController.instance.windStrength = 0;
 		}
 
 		temprz = this.transform.eulerAngles.z % 360;
@@ -496,7 +496,7 @@ public class CheckEvenForBottle : MonoBehaviour {
 		{
 			yield return new WaitForSeconds (0.05f);
 
-			switch (InitializeGame.ge._gameMode.ModesReal) {
+			switch (InitializeGame.Instance._gameMode.ModesReal) {
 			case ModelID.EndLess:
 				{
 					if (isGround) {
@@ -539,10 +539,10 @@ public class CheckEvenForBottle : MonoBehaviour {
 			// bounced onto another platform before settling.
 			case ModelID.Level:
 				{
-					if (GameController.ge.checkLoopMap) {
-						temp2 = GameController.ge.model.Level % 220;
+					if (GameController.instance.checkLoopMap) {
+						temp2 = GameController.instance.model.Level % 220;
 						temp2++;
-					} else 	temp2 = GameController.ge.model.Level;
+					} else 	temp2 = GameController.instance.model.Level;
 
 					if (col.transform.GetComponent<GroundController>().map.ID == temp2)
 					{
@@ -583,10 +583,10 @@ public class CheckEvenForBottle : MonoBehaviour {
 				}
 			case ModelID.Impossible:
 				{
-					if (GameController.ge.checkLoopMap) {
-						temp2 = GameController.ge.model.Level % 220;
+					if (GameController.instance.checkLoopMap) {
+						temp2 = GameController.instance.model.Level % 220;
 						temp2++;
-					} else 	temp2 = GameController.ge.model.Level;
+					} else 	temp2 = GameController.instance.model.Level;
 
 					if (col.transform.GetComponent<GroundController>().map.ID == temp2)
 					{
@@ -609,8 +609,8 @@ public class CheckEvenForBottle : MonoBehaviour {
 										isWin2 = true;
 										// Impossible mode resets to level 1 on every failing
 										// branch here, just as in OnCollisionEnter.
-										GameController.ge.model.MapInfo = InitializeGame.ge.CreateMap (ModelID.Impossible);
-										GameController.ge.model.Level = 1;
+										GameController.instance.model.MapInfo = InitializeGame.Instance.CreateMap (ModelID.Impossible);
+										GameController.instance.model.Level = 1;
 										StopCoroutine (DelayCheckInGround (col));
 										Debug.Log (1);
 										StartCoroutine (PlayerDie ());
@@ -619,8 +619,8 @@ public class CheckEvenForBottle : MonoBehaviour {
 							}
 						} else {
 							isWin2 = true;
-							GameController.ge.model.MapInfo = InitializeGame.ge.CreateMap (ModelID.Impossible);
-							GameController.ge.model.Level = 1;
+							GameController.instance.model.MapInfo = InitializeGame.Instance.CreateMap (ModelID.Impossible);
+							GameController.instance.model.Level = 1;
 							StopCoroutine (DelayCheckInGround (col));
 							Debug.Log (2);
 							StartCoroutine (PlayerDie ());
@@ -628,8 +628,8 @@ public class CheckEvenForBottle : MonoBehaviour {
 					} else 
 					{
 						isWin2 = true;
-						GameController.ge.model.MapInfo = InitializeGame.ge.CreateMap (ModelID.Impossible);
-						GameController.ge.model.Level = 1;
+						GameController.instance.model.MapInfo = InitializeGame.Instance.CreateMap (ModelID.Impossible);
+						GameController.instance.model.Level = 1;
 						StopCoroutine (DelayCheckInGround (col));
 						StartCoroutine (PlayerDie ());
 					}
@@ -637,10 +637,10 @@ public class CheckEvenForBottle : MonoBehaviour {
 				}
 			case ModelID.Zenmode:
 				{
-					if (GameController.ge.checkLoopMap) {
-						temp2 = GameController.ge.model.Level % 220;
+					if (GameController.instance.checkLoopMap) {
+						temp2 = GameController.instance.model.Level % 220;
 						temp2++;
-					} else 	temp2 = GameController.ge.model.Level;
+					} else 	temp2 = GameController.instance.model.Level;
 
 					if (col.transform.GetComponent<GroundController>().map.ID == temp2)
 					{
@@ -681,10 +681,10 @@ public class CheckEvenForBottle : MonoBehaviour {
 				}
 			case ModelID.SpaceMode:
 				{
-					if (GameController.ge.checkLoopMap) {
-						temp2 = GameController.ge.model.Level % 220;
+					if (GameController.instance.checkLoopMap) {
+						temp2 = GameController.instance.model.Level % 220;
 						temp2++;
-					} else 	temp2 = GameController.ge.model.Level;
+					} else 	temp2 = GameController.instance.model.Level;
 
 					if (col.transform.GetComponent<GroundController>().map.ID == temp2)
 					{
@@ -756,10 +756,10 @@ public class CheckEvenForBottle : MonoBehaviour {
 				}
 			case ModelID.ChallengeMode:
 				{
-					if (GameController.ge.checkLoopMap) {
-						temp2 = GameController.ge.model.Level % 220;
+					if (GameController.instance.checkLoopMap) {
+						temp2 = GameController.instance.model.Level % 220;
 						temp2++;
-					} else 	temp2 = GameController.ge.model.Level;
+					} else 	temp2 = GameController.instance.model.Level;
 
 					if (col.transform.GetComponent<GroundController>().map.ID == temp2)
 					{
@@ -800,10 +800,10 @@ public class CheckEvenForBottle : MonoBehaviour {
 				}
 			case ModelID.CityMode:
 				{
-					if (GameController.ge.checkLoopMap) {
-						temp2 = GameController.ge.model.Level % 220;
+					if (GameController.instance.checkLoopMap) {
+						temp2 = GameController.instance.model.Level % 220;
 						temp2++;
-					} else 	temp2 = GameController.ge.model.Level;
+					} else 	temp2 = GameController.instance.model.Level;
 
 					if (col.transform.GetComponent<GroundController>().map.ID == temp2)
 					{
@@ -916,26 +916,26 @@ public class CheckEvenForBottle : MonoBehaviour {
 		if (isWin2) {
 			// Sets the end states first, so that further hits and throws treat the bottle as
 			// finished.
-			AddForceForObject.dw.sttBot = StatusBottle.EndFalse;
-			CameraFollow.ge.sttCam = StatusCamera.Fail;
+			AddForceForObject.instance.sttBot = StatusBottle.EndFalse;
+			CameraFollow.instance.sttCam = StatusCamera.Fail;
 			patical.active = false;
-			GameController.ge.ShowAminFail ();
+			GameController.instance.ShowAminFail ();
 			if (musicfail == false) {
 				musicfail = true;
-				MusicBackGround.ge.PlaySound (MusicBackGround.ge._fail);
+				MusicBackGround.Instance.PlaySound (MusicBackGround.Instance._fail);
 			}
 
 			// Waits 1 s so the fail animation plays before the game-over state and the counters
 			// change.
 			yield return new WaitForSeconds (1f);
 
-			GameController.ge.isDie = GameOver.Die;
+			GameController.instance.isDie = GameOver.Die;
 			if (isAddStoretemp == false) {
-				GameController.ge.model.Tries++;
+				GameController.instance.model.Tries++;
 				// Challenge mode allows 30 tries. On the 30th, the stored Challenge progress goes
 				// back to level 1 with 0 tries.
-				if (InitializeGame.ge._gameMode.ModesReal == ModelID.ChallengeMode && GameController.ge.model.Tries == 30) {
-					List<ModesDetail> a = InitializeGame.ge._gameMode.Modes;
+				if (InitializeGame.Instance._gameMode.ModesReal == ModelID.ChallengeMode && GameController.instance.model.Tries == 30) {
+					List<ModesDetail> a = InitializeGame.Instance._gameMode.Modes;
 					ModesDetail b = a.Find (c => c.ModesID == ModelID.ChallengeMode);
 					b.Level = 1;
 					b.Tries = 0;
@@ -945,27 +945,27 @@ public class CheckEvenForBottle : MonoBehaviour {
 
 			// Shows flips against a target of 50 per bottle. For example, Flip 12 with CountBottle
 			// 3 reads "12/150 Flip".
-			GameController.ge.txtScore.text = InitializeGame.ge._gameMode.Flip + "/" + (InitializeGame.ge._gameMode.CountBottle * 50) + " Flip";
-			if (GameController.ge.model.isLevel) {
-				GameController.ge.txtIsLevel.text = "LEVEL";
-				GameController.ge.txtHieghtScore.text = GameController.ge.model.Level + "";
-				GameController.ge.txtTries.text = "TRIES " + GameController.ge.model.Tries;
-			} else if (InitializeGame.ge._gameMode.ModesReal == ModelID.ChallengeMode) {
+			GameController.instance.txtScore.text = InitializeGame.Instance._gameMode.Flip + "/" + (InitializeGame.Instance._gameMode.CountBottle * 50) + " Flip";
+			if (GameController.instance.model.isLevel) {
+				GameController.instance.txtIsLevel.text = "LEVEL";
+				GameController.instance.txtHieghtScore.text = GameController.instance.model.Level + "";
+				GameController.instance.txtTries.text = "TRIES " + GameController.instance.model.Tries;
+			} else if (InitializeGame.Instance._gameMode.ModesReal == ModelID.ChallengeMode) {
 				// The SCORE label replaces the current text only once some score exists.
-				if (GameController.ge.Score != 0) {
-					GameController.ge.txtIsLevel.text = "SCORE";
-					GameController.ge.txtHieghtScore.text = GameController.ge.Score + "";
+				if (GameController.instance.Score != 0) {
+					GameController.instance.txtIsLevel.text = "SCORE";
+					GameController.instance.txtHieghtScore.text = GameController.instance.Score + "";
 				}
-				GameController.ge.txtTries.text = "TRIES " + GameController.ge.model.Tries + "/30";
+				GameController.instance.txtTries.text = "TRIES " + GameController.instance.model.Tries + "/30";
 			} else {
-				if (GameController.ge.Score != 0) {
-					GameController.ge.txtIsLevel.text = "SCORE";
-					GameController.ge.txtHieghtScore.text = GameController.ge.Score + "";
+				if (GameController.instance.Score != 0) {
+					GameController.instance.txtIsLevel.text = "SCORE";
+					GameController.instance.txtHieghtScore.text = GameController.instance.Score + "";
 				}
 				// The tries counter is hidden in the score-based modes. Its text is still kept up
 				// to date.
-				GameController.ge.txtTries.enabled = false;
-				GameController.ge.txtTries.text = "TRIES " + GameController.ge.model.Tries;
+				GameController.instance.txtTries.enabled = false;
+				GameController.instance.txtTries.text = "TRIES " + GameController.instance.model.Tries;
 			}
 			StopCoroutine (PlayerDie ());
 		}
@@ -995,207 +995,207 @@ public class CheckEvenForBottle : MonoBehaviour {
 					yield return new WaitForSeconds (0f);
 
 
-					CameraFollow.ge.sttCam = StatusCamera.End;
-				GameController.ge.isDie = GameOver.Win;
+					CameraFollow.instance.sttCam = StatusCamera.End;
+				GameController.instance.isDie = GameOver.Win;
 				// The same map ID rule as in OnCollisionEnter, applied to the level before it is
 				// advanced.
-				if(GameController.ge.checkLoopMap)
+				if(GameController.instance.checkLoopMap)
 				{
-				temp2 = GameController.ge.model.Level % 220;
+				temp2 = GameController.instance.model.Level % 220;
 				temp2++;
-				}else 	temp2 = GameController.ge.model.Level;
+				}else 	temp2 = GameController.instance.model.Level;
 				// Saves this throw's two force vectors on the map entry with ID temp2 - 1. For
 				// example, level 5 with looping off writes to entry 4. That entry must exist in
 				// MapInfo.
-				GameController.ge.model.MapInfo.Find (c => c.ID == (temp2 - 1)).vector1X = AddForceForObject.dw.vector1.x;
-				GameController.ge.model.MapInfo.Find (c => c.ID == (temp2 - 1)).vector1Y = AddForceForObject.dw.vector1.y;
-				GameController.ge.model.MapInfo.Find (c => c.ID == (temp2 - 1)).vector1Z = AddForceForObject.dw.vector1.z;
-				GameController.ge.model.MapInfo.Find (c => c.ID == (temp2 - 1)).vector2X = AddForceForObject.dw.vector2.x;
-				GameController.ge.model.MapInfo.Find (c => c.ID == (temp2 - 1)).vector2Y = AddForceForObject.dw.vector2.y;
-				GameController.ge.model.MapInfo.Find (c => c.ID == (temp2 - 1)).vector2Z = AddForceForObject.dw.vector2.z;
+				GameController.instance.model.MapInfo.Find (c => c.ID == (temp2 - 1)).vector1X = AddForceForObject.instance.vector1.x;
+				GameController.instance.model.MapInfo.Find (c => c.ID == (temp2 - 1)).vector1Y = AddForceForObject.instance.vector1.y;
+				GameController.instance.model.MapInfo.Find (c => c.ID == (temp2 - 1)).vector1Z = AddForceForObject.instance.vector1.z;
+				GameController.instance.model.MapInfo.Find (c => c.ID == (temp2 - 1)).vector2X = AddForceForObject.instance.vector2.x;
+				GameController.instance.model.MapInfo.Find (c => c.ID == (temp2 - 1)).vector2Y = AddForceForObject.instance.vector2.y;
+				GameController.instance.model.MapInfo.Find (c => c.ID == (temp2 - 1)).vector2Z = AddForceForObject.instance.vector2.z;
 
 
 				// The path sample list is copied only on the first win of a level. The shared list
 				// is then cleared, so later wins keep the first recording.
-				if (GameController.ge.model.MapInfo.Find (c => c.ID == (temp2 - 1)).IsWinThisLevel == false) {
-					GameController.ge.model.MapInfo.Find (c => c.ID == (temp2 - 1)).ListTemp = new List<TempBottle> ();
-					for (int i = 0; i < AddForceForObject.dw.ListTempTG.Count; i++) {
-						GameController.ge.model.MapInfo.Find (c => c.ID == (temp2 - 1)).ListTemp.Add (AddForceForObject.dw.ListTempTG [i]);
+				if (GameController.instance.model.MapInfo.Find (c => c.ID == (temp2 - 1)).IsWinThisLevel == false) {
+					GameController.instance.model.MapInfo.Find (c => c.ID == (temp2 - 1)).ListTemp = new List<TempBottle> ();
+					for (int i = 0; i < AddForceForObject.instance.ListTempTG.Count; i++) {
+						GameController.instance.model.MapInfo.Find (c => c.ID == (temp2 - 1)).ListTemp.Add (AddForceForObject.instance.ListTempTG [i]);
 					}
-					GameController.ge.model.MapInfo.Find (c => c.ID == (temp2 - 1)).IsWinThisLevel = true;
-					AddForceForObject.dw.ListTempTG.Clear ();
+					GameController.instance.model.MapInfo.Find (c => c.ID == (temp2 - 1)).IsWinThisLevel = true;
+					AddForceForObject.instance.ListTempTG.Clear ();
 				}
 
 				// Challenge mode keeps its tries across wins, because its 30-try limit covers the
 				// whole run. Every other mode starts again at 0.
-				if (InitializeGame.ge._gameMode.ModesReal != ModelID.ChallengeMode) {
-					GameController.ge.model.Tries = 0;
+				if (InitializeGame.Instance._gameMode.ModesReal != ModelID.ChallengeMode) {
+					GameController.instance.model.Tries = 0;
 				}
 
 					
-					switch (InitializeGame.ge._gameMode.ModesReal) {
+					switch (InitializeGame.Instance._gameMode.ModesReal) {
 					case ModelID.Level:
 						{
-							GameController.ge.model.Level++;
-							InitializeGame.ge._gameMode.Flip++;
+							GameController.instance.model.Level++;
+							InitializeGame.Instance._gameMode.Flip++;
 							// EndTrue is set and then replaced by Start in the same frame, after
 							// the next map has been built.
-							AddForceForObject.dw.sttBot = StatusBottle.EndTrue;
+							AddForceForObject.instance.sttBot = StatusBottle.EndTrue;
 
 							MapInfo b = new MapInfo ();
-				if (GameController.ge.checkLoopMap)
+				if (GameController.instance.checkLoopMap)
 				{
-					temp2 = GameController.ge.model.Level % 220;
+					temp2 = GameController.instance.model.Level % 220;
 					temp2++;
-				}else 	temp2 = GameController.ge.model.Level;
+				}else 	temp2 = GameController.instance.model.Level;
 				// Looks up the next level's map with the wrap rule applied to the newly advanced
 				// level. CreateMapNew receives null if no entry has that ID.
-				b = GameController.ge.model.MapInfo.Find (c => c.ID == (temp2));
-							InitializeGame.ge.CreateMapNew (b);
+				b = GameController.instance.model.MapInfo.Find (c => c.ID == (temp2));
+							InitializeGame.Instance.CreateMapNew (b);
 				
-				AddForceForObject.dw.isPlayAgain = true;
+				AddForceForObject.instance.isPlayAgain = true;
 
-				AddForceForObject.dw.sttBot = StatusBottle.Start;
+				AddForceForObject.instance.sttBot = StatusBottle.Start;
 						break;
 					}
 				case ModelID.Impossible:
 					{
-						GameController.ge.model.Level++;
-						InitializeGame.ge._gameMode.Flip++;
-						AddForceForObject.dw.sttBot = StatusBottle.EndTrue;
+						GameController.instance.model.Level++;
+						InitializeGame.Instance._gameMode.Flip++;
+						AddForceForObject.instance.sttBot = StatusBottle.EndTrue;
 
 						MapInfo b = new MapInfo ();
-						if (GameController.ge.checkLoopMap)
+						if (GameController.instance.checkLoopMap)
 						{
-							temp2 = GameController.ge.model.Level % 220;
+							temp2 = GameController.instance.model.Level % 220;
 							temp2++;
-						}else 	temp2 = GameController.ge.model.Level;
-						b = GameController.ge.model.MapInfo.Find (c => c.ID == (temp2));
-						InitializeGame.ge.CreateMapNew (b);
+						}else 	temp2 = GameController.instance.model.Level;
+						b = GameController.instance.model.MapInfo.Find (c => c.ID == (temp2));
+						InitializeGame.Instance.CreateMapNew (b);
 
-						AddForceForObject.dw.isPlayAgain = true;
+						AddForceForObject.instance.isPlayAgain = true;
 
-						AddForceForObject.dw.sttBot = StatusBottle.Start;
+						AddForceForObject.instance.sttBot = StatusBottle.Start;
 						break;
 					}
 					case ModelID.Zenmode:
 						{
-							GameController.ge.model.Level++;
-							InitializeGame.ge._gameMode.Flip++;
-							AddForceForObject.dw.sttBot = StatusBottle.EndTrue;
+							GameController.instance.model.Level++;
+							InitializeGame.Instance._gameMode.Flip++;
+							AddForceForObject.instance.sttBot = StatusBottle.EndTrue;
 
 							MapInfo b = new MapInfo ();
-							if (GameController.ge.checkLoopMap)
+							if (GameController.instance.checkLoopMap)
 							{
-								temp2 = GameController.ge.model.Level % 220;
+								temp2 = GameController.instance.model.Level % 220;
 								temp2++;
-							}else 	temp2 = GameController.ge.model.Level;
-							b = GameController.ge.model.MapInfo.Find (c => c.ID == (temp2));
-							InitializeGame.ge.CreateMapNew (b);
-							AddForceForObject.dw.isPlayAgain = true;
+							}else 	temp2 = GameController.instance.model.Level;
+							b = GameController.instance.model.MapInfo.Find (c => c.ID == (temp2));
+							InitializeGame.Instance.CreateMapNew (b);
+							AddForceForObject.instance.isPlayAgain = true;
 
-							AddForceForObject.dw.sttBot = StatusBottle.Start;
+							AddForceForObject.instance.sttBot = StatusBottle.Start;
 					break;
 				}
 			case ModelID.SpaceMode:
 				{
-					GameController.ge.model.Level++;
-					InitializeGame.ge._gameMode.Flip++;
-					AddForceForObject.dw.sttBot = StatusBottle.EndTrue;
+					GameController.instance.model.Level++;
+					InitializeGame.Instance._gameMode.Flip++;
+					AddForceForObject.instance.sttBot = StatusBottle.EndTrue;
 					MapInfo b = new MapInfo ();
-						if (GameController.ge.checkLoopMap)
+						if (GameController.instance.checkLoopMap)
 						{
-							temp2 = GameController.ge.model.Level % 220;
+							temp2 = GameController.instance.model.Level % 220;
 							temp2++;
-						}else 	temp2 = GameController.ge.model.Level;
-					b = GameController.ge.model.MapInfo.Find (c => c.ID == (temp2));
-					InitializeGame.ge.CreateMapNew (b);
-					AddForceForObject.dw.isPlayAgain = true;
+						}else 	temp2 = GameController.instance.model.Level;
+					b = GameController.instance.model.MapInfo.Find (c => c.ID == (temp2));
+					InitializeGame.Instance.CreateMapNew (b);
+					AddForceForObject.instance.isPlayAgain = true;
 
-					AddForceForObject.dw.sttBot = StatusBottle.Start;
+					AddForceForObject.instance.sttBot = StatusBottle.Start;
 					break;
 				}
 			case ModelID.ChallengeMode:
 				{
-					GameController.ge.model.Level++;
-					InitializeGame.ge._gameMode.Flip++;
-					AddForceForObject.dw.sttBot = StatusBottle.EndTrue;
+					GameController.instance.model.Level++;
+					InitializeGame.Instance._gameMode.Flip++;
+					AddForceForObject.instance.sttBot = StatusBottle.EndTrue;
 					MapInfo b = new MapInfo ();
-						if (GameController.ge.checkLoopMap)
+						if (GameController.instance.checkLoopMap)
 						{
-							temp2 = GameController.ge.model.Level % 220;
+							temp2 = GameController.instance.model.Level % 220;
 							temp2++;
-						}else 	temp2 = GameController.ge.model.Level;
-					b = GameController.ge.model.MapInfo.Find (c => c.ID == (temp2));
-					InitializeGame.ge.CreateMapNew (b);
-					AddForceForObject.dw.isPlayAgain = true;
+						}else 	temp2 = GameController.instance.model.Level;
+					b = GameController.instance.model.MapInfo.Find (c => c.ID == (temp2));
+					InitializeGame.Instance.CreateMapNew (b);
+					AddForceForObject.instance.isPlayAgain = true;
 
-					AddForceForObject.dw.sttBot = StatusBottle.Start;
+					AddForceForObject.instance.sttBot = StatusBottle.Start;
 					break;
 				}
 			case ModelID.CityMode:
 				{
-					GameController.ge.model.Level++;
-					InitializeGame.ge._gameMode.Flip++;
-					AddForceForObject.dw.sttBot = StatusBottle.EndTrue;
+					GameController.instance.model.Level++;
+					InitializeGame.Instance._gameMode.Flip++;
+					AddForceForObject.instance.sttBot = StatusBottle.EndTrue;
 
 					MapInfo b = new MapInfo ();
-						if (GameController.ge.checkLoopMap)
+						if (GameController.instance.checkLoopMap)
 						{
-							temp2 = GameController.ge.model.Level % 220;
+							temp2 = GameController.instance.model.Level % 220;
 							temp2++;
-						}else 	temp2 = GameController.ge.model.Level;
-					b = GameController.ge.model.MapInfo.Find (c => c.ID == (temp2));
-					InitializeGame.ge.CreateMapNew (b);
-					AddForceForObject.dw.isPlayAgain = true;
+						}else 	temp2 = GameController.instance.model.Level;
+					b = GameController.instance.model.MapInfo.Find (c => c.ID == (temp2));
+					InitializeGame.Instance.CreateMapNew (b);
+					AddForceForObject.instance.isPlayAgain = true;
 
-					AddForceForObject.dw.sttBot = StatusBottle.Start;
+					AddForceForObject.instance.sttBot = StatusBottle.Start;
 
 					// Restores the CityMode wind that DelayCheckInGround saved before the settle
 					// check.
-					WindController.ge.windStrength = WindSupootTemp;
+					WindController.instance.windStrength = WindSupootTemp;
 					break;
 				}
 			// The endless-style modes never advance the level or build a new map. They only count
 			// the flip and allow the next throw.
 			case ModelID.EndLess:
 				{
-					AddForceForObject.dw.sttBot = StatusBottle.EndTrue;
-					AddForceForObject.dw.isPlayAgain = true;
+					AddForceForObject.instance.sttBot = StatusBottle.EndTrue;
+					AddForceForObject.instance.isPlayAgain = true;
 
-					AddForceForObject.dw.sttBot = StatusBottle.Start;
+					AddForceForObject.instance.sttBot = StatusBottle.Start;
 
-					InitializeGame.ge._gameMode.Flip++;
+					InitializeGame.Instance._gameMode.Flip++;
 					break;
 				}
 			case ModelID.FreeMode:
 				{
-					AddForceForObject.dw.sttBot = StatusBottle.EndTrue;
-					AddForceForObject.dw.isPlayAgain = true;
+					AddForceForObject.instance.sttBot = StatusBottle.EndTrue;
+					AddForceForObject.instance.isPlayAgain = true;
 
-					AddForceForObject.dw.sttBot = StatusBottle.Start;
+					AddForceForObject.instance.sttBot = StatusBottle.Start;
 
-					InitializeGame.ge._gameMode.Flip++;
+					InitializeGame.Instance._gameMode.Flip++;
 					break;
 				}
 			case ModelID.DroneMode:
 				{
-					AddForceForObject.dw.sttBot = StatusBottle.EndTrue;
-					AddForceForObject.dw.isPlayAgain = true;
+					AddForceForObject.instance.sttBot = StatusBottle.EndTrue;
+					AddForceForObject.instance.isPlayAgain = true;
 
-					AddForceForObject.dw.sttBot = StatusBottle.Start;
+					AddForceForObject.instance.sttBot = StatusBottle.Start;
 
-					InitializeGame.ge._gameMode.Flip++;
+					InitializeGame.Instance._gameMode.Flip++;
 					break;
 				}
 			case ModelID.TableMode:
 				{
-					AddForceForObject.dw.sttBot = StatusBottle.EndTrue;
-					AddForceForObject.dw.isPlayAgain = true;
+					AddForceForObject.instance.sttBot = StatusBottle.EndTrue;
+					AddForceForObject.instance.isPlayAgain = true;
 
-					AddForceForObject.dw.sttBot = StatusBottle.Start;
+					AddForceForObject.instance.sttBot = StatusBottle.Start;
 
-					InitializeGame.ge._gameMode.Flip++;
+					InitializeGame.Instance._gameMode.Flip++;
 					break;
 				}
 				
@@ -1205,14 +1205,14 @@ public class CheckEvenForBottle : MonoBehaviour {
 				// cleared, the already advanced level less one, so clearing level 4 gives 4.
 				if (isAddStore == false) {
 
-					GameController.ge.Score++;
-					if (InitializeGame.ge._gameMode.ModesReal == ModelID.ChallengeMode) {
-						GameController.ge.Score = GameController.ge.model.Level - 1;
+					GameController.instance.Score++;
+					if (InitializeGame.Instance._gameMode.ModesReal == ModelID.ChallengeMode) {
+						GameController.instance.Score = GameController.instance.model.Level - 1;
 
 					}
 					// The high score only ever goes up.
-					if (GameController.ge.Score > GameController.ge.model.HightScore) {
-						GameController.ge.model.HightScore = GameController.ge.Score;
+					if (GameController.instance.Score > GameController.instance.model.HightScore) {
+						GameController.instance.model.HightScore = GameController.instance.Score;
 					}
 					isAddStore = true;
 				}
@@ -1225,34 +1225,34 @@ public class CheckEvenForBottle : MonoBehaviour {
 					} else {
 						patical.SetActive (true);
 					}
-					MusicBackGround.ge.PlaySound (MusicBackGround.ge._win);
-					GameController.ge.ShowAminWin ();
+					MusicBackGround.Instance.PlaySound (MusicBackGround.Instance._win);
+					GameController.instance.ShowAminWin ();
 					// After 1 s, DroneMode moves the bottle back to its fixed start point for the
 					// next throw.
-					if (InitializeGame.ge._gameMode.ModesReal == ModelID.DroneMode) {
+					if (InitializeGame.Instance._gameMode.ModesReal == ModelID.DroneMode) {
 						yield return new WaitForSeconds (1f);
 						gameObject.transform.position = new Vector3 (0.09f, 3.73f, 0.5f);
 					}
-				GameController.ge.txtScore.text = InitializeGame.ge._gameMode.Flip + "/" + (InitializeGame.ge._gameMode.CountBottle * 50) + " Flip";
-				if (GameController.ge.model.isLevel) {
-					GameController.ge.txtIsLevel.text = "LEVEL";
-					GameController.ge.txtHieghtScore.text = GameController.ge.model.Level + "";
-					GameController.ge.txtTries.text = "TRIES " + GameController.ge.model.Tries;
-				} else if (InitializeGame.ge._gameMode.ModesReal == ModelID.ChallengeMode) {
-					if (GameController.ge.Score != 0) {
-						GameController.ge.txtIsLevel.text = "SCORE";
+				GameController.instance.txtScore.text = InitializeGame.Instance._gameMode.Flip + "/" + (InitializeGame.Instance._gameMode.CountBottle * 50) + " Flip";
+				if (GameController.instance.model.isLevel) {
+					GameController.instance.txtIsLevel.text = "LEVEL";
+					GameController.instance.txtHieghtScore.text = GameController.instance.model.Level + "";
+					GameController.instance.txtTries.text = "TRIES " + GameController.instance.model.Tries;
+				} else if (InitializeGame.Instance._gameMode.ModesReal == ModelID.ChallengeMode) {
+					if (GameController.instance.Score != 0) {
+						GameController.instance.txtIsLevel.text = "SCORE";
 						// Level has already been advanced, so Level - 1 shows the number of levels
 						// cleared.
-						GameController.ge.txtHieghtScore.text = (GameController.ge.model.Level - 1)+ "";
+						GameController.instance.txtHieghtScore.text = (GameController.instance.model.Level - 1)+ "";
 					}
-					GameController.ge.txtTries.text = "TRIES " + GameController.ge.model.Tries + "/30";
+					GameController.instance.txtTries.text = "TRIES " + GameController.instance.model.Tries + "/30";
 				} else {
-					if (GameController.ge.Score != 0) {
-						GameController.ge.txtIsLevel.text = "SCORE";
-						GameController.ge.txtHieghtScore.text = GameController.ge.Score + "";
+					if (GameController.instance.Score != 0) {
+						GameController.instance.txtIsLevel.text = "SCORE";
+						GameController.instance.txtHieghtScore.text = GameController.instance.Score + "";
 					}
-					GameController.ge.txtTries.enabled = false;
-					GameController.ge.txtTries.text = "TRIES " + GameController.ge.model.Tries;
+					GameController.instance.txtTries.enabled = false;
+					GameController.instance.txtTries.text = "TRIES " + GameController.instance.model.Tries;
 				}
 				StopCoroutine (PlayNext ());
 				// Clears the win latches after a delay so the next landing can be judged.

@@ -10,8 +10,6 @@ using UnityEngine.UI;
 public class GameController : MonoBehaviour
 {
     public static GameController instance;
-    public static GameController gg { get { return instance; } }
-    public static GameController ge { get { return instance; } }
 
     /// <summary>
     /// The entry of InitializeGame's Modes for the mode in play. It is the same object, so the
@@ -49,7 +47,7 @@ public class GameController : MonoBehaviour
 
     void Start()
     {
-        model = InitializeGame.instance._gameMode.Modes.Find(x => x.ModesID == InitializeGame.instance._gameMode.ModesReal);
+        model = InitializeGame.Instance._gameMode.Modes.Find(x => x.ModesID == InitializeGame.Instance._gameMode.ModesReal);
         // The course holds 225 pieces. Past level 220 the levels wrap onto map IDs 1 to 220 as
         // Level % 220 + 1, the rule CheckEvenForBottle and PlayNext follow. The one-piece modes
         // stay at level 1, so it stays off there.
@@ -57,10 +55,10 @@ public class GameController : MonoBehaviour
         int target = checkLoopMap ? model.Level % 220 + 1 : model.Level;
         MapInfo start = model.MapInfo.Find(c => c.ID == target - 1);
         MapInfo next = model.MapInfo.Find(c => c.ID == target);
-        InitializeGame.instance.CreateMapNew(start);
+        InitializeGame.Instance.CreateMapNew(start);
         // EndLess, FreeMode, DroneMode and TableMode hold only their start piece.
         if (next != null)
-            InitializeGame.instance.CreateMapNew(next);
+            InitializeGame.Instance.CreateMapNew(next);
         GameObject.FindGameObjectWithTag("Bottle").transform.position = new Vector3(start.PositionX, start.PositionY + start.PotisionBottle, start.PositionZ);
 
         // ShowRecord replays the flight kept on map ID Level - 1 and SuggestController slides the
@@ -74,7 +72,7 @@ public class GameController : MonoBehaviour
             EndPos = new Vector3(won.vector2X, won.vector2Y, won.vector2Z);
         }
 
-        txtScore.text = InitializeGame.instance._gameMode.Flip + "/" + (InitializeGame.instance._gameMode.CountBottle * 50) + " Flip";
+        txtScore.text = InitializeGame.Instance._gameMode.Flip + "/" + (InitializeGame.Instance._gameMode.CountBottle * 50) + " Flip";
         if (model.isLevel)
         {
             txtIsLevel.text = "LEVEL";

@@ -1,8 +1,7 @@
 using UnityEngine;
 
 public class GameManager : MonoBehaviour {
-    public static GameManager gg;
-    public static GameManager Instance { get { return gg; } }
+    public static GameManager Instance;
     void Awake()
     {
         _MakeSingleton();
@@ -17,13 +16,13 @@ public class GameManager : MonoBehaviour {
     /// </summary>
     private void _MakeSingleton()
     {
-        if (gg != null)
+        if (Instance != null)
         {
             Destroy(gameObject);
         }
         else
         {
-            gg = this;
+            Instance = this;
             DontDestroyOnLoad(gameObject);
         }
     }
@@ -31,7 +30,7 @@ public class GameManager : MonoBehaviour {
 
     public void AutoSave()
     {
-        SaveLoadDataManager.SaveData(InitializeGame.ge._gameMode);
+        SaveLoadDataManager.SaveData(InitializeGame.Instance._gameMode);
     }
 
 

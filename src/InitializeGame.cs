@@ -11,11 +11,9 @@ public class InitializeGame : MonoBehaviour
 {
 	/// <summary>
 	/// Holds the first InitializeGame that ran _MakeInstance. Later copies never overwrite it, so
-	/// they keep a private _gameMode that nothing reads through instance.
+	/// they keep a private _gameMode that nothing reads through Instance.
 	/// </summary>
-	public static InitializeGame instance;
-	public static InitializeGame ge { get { return instance; } }
-	public static InitializeGame Instance { get { return instance; } }
+	public static InitializeGame Instance;
 	/// <summary>
 	/// This is either the deserialised save or a newly built default with twenty bottle slots and
 	/// ten mode entries. InitializeMode always assigns it, so it is never null once Awake has run.
@@ -78,7 +76,7 @@ public class InitializeGame : MonoBehaviour
 	} ;
 
 	/// <summary>
-	/// _MakeInstance runs before InitializeMode, so instance is already set if anything reached
+	/// _MakeInstance runs before InitializeMode, so Instance is already set if anything reached
 	/// during mode setup looks it up.
 	/// </summary>
 	private void Awake()
@@ -88,14 +86,14 @@ public class InitializeGame : MonoBehaviour
 	}
 
 	/// <summary>
-	/// This keeps the first instance only. It does not destroy later duplicates, and instance is
+	/// This keeps the first instance only. It does not destroy later duplicates, and Instance is
 	/// never cleared when the owning object is destroyed.
 	/// </summary>
 	private void _MakeInstance()
 	{
-		if (instance == null)
+		if (Instance == null)
 		{
-			instance = this;
+			Instance = this;
 		}
 	}
 

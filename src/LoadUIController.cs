@@ -13,7 +13,7 @@ public class LoadUIController : MonoBehaviour {
         gg = FindObjectOfType<GoogleAnalyticsV3>();
         if(gg != null)
         {
-            gg.LogScreen("play map " + InitializeGame.ge._gameMode.ModesReal);
+            gg.LogScreen("play map " + InitializeGame.Instance._gameMode.ModesReal);
         }
     }
 }

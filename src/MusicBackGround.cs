@@ -5,7 +5,6 @@ public class MusicBackGround : MonoBehaviour
 
 
     public static MusicBackGround Instance = null;
-    public static MusicBackGround ge { get { return Instance; } }
 
     public Sprite SoundOnMusicOn;
     public Sprite SoundOffMusicOn;

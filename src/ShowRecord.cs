@@ -23,14 +23,14 @@ public class ShowRecord : MonoBehaviour {
     }
     IEnumerator CheckShowHistory()
     {
-        // Waits one frame so GameController.gg is set before its flags are read.
+        // Waits one frame so GameController.instance is set before its flags are read.
         yield return new WaitForSeconds(0);
-        if (GameController.gg.isShowRecord)
+        if (GameController.instance.isShowRecord)
         {
             isShowRecord = true;
             // Replays the recording stored for the map whose ID is one less than the current
             // Level.
-            listPos = GameController.gg.model.MapInfo.Find(a => a.ID == GameController.gg.model.Level - 1).ListTemp;
+            listPos = GameController.instance.model.MapInfo.Find(a => a.ID == GameController.instance.model.Level - 1).ListTemp;
             total = listPos.Count;
             i = 0;
             // hien thi nhan vat

@@ -13,17 +13,17 @@ public class SuggestController : MonoBehaviour {
 	
     IEnumerator ShowSuggest()
     {
-        // Waits one frame so GameController.gg exists before the hint flag is checked.
+        // Waits one frame so GameController.instance exists before the hint flag is checked.
         yield return new WaitForSeconds(0);
-        if (GameController.gg.isShowSuggest)
+        if (GameController.instance.isShowSuggest)
         {
             // Clears the flag first so the hint plays only once until something sets it again.
-            GameController.gg.isShowSuggest = false;
-            obj = Instantiate(ImageSuggest, GameController.gg.StartPos, Quaternion.identity);
+            GameController.instance.isShowSuggest = false;
+            obj = Instantiate(ImageSuggest, GameController.instance.StartPos, Quaternion.identity);
             obj.transform.SetParent(PanelFirst);
             obj.transform.rotation = Quaternion.Euler(0f, 0f, 45f);
             iTween.MoveTo(obj, iTween.Hash(
-            "position", GameController.gg.EndPos,
+            "position", GameController.instance.EndPos,
              "time", 0.75f,
              "easetype", iTween.EaseType.linear,
              "onComplete", "destroyImage",
@@ -38,11 +38,11 @@ public class SuggestController : MonoBehaviour {
     public void againImage()
     {
         Destroy(obj);
-        obj = Instantiate(ImageSuggest, GameController.gg.StartPos, Quaternion.identity);
+        obj = Instantiate(ImageSuggest, GameController.instance.StartPos, Quaternion.identity);
         obj.transform.SetParent(PanelFirst);
         obj.transform.rotation = Quaternion.Euler(0f, 0f, 45f);
         iTween.MoveTo(obj, iTween.Hash(
-            "position", GameController.gg.EndPos,
+            "position", GameController.instance.EndPos,
              "time", 0.75f,
              "easetype", iTween.EaseType.linear,
              "onComplete", "destroyImage",

@@ -6,8 +6,7 @@ using UnityEngine.UI;
 public class WindController : MonoBehaviour
 {
     // wind power
-    public static WindController wg;
-    public static WindController ge { get { return wg; } }
+    public static WindController instance;
     public float windStrength;
     public float windStrengthMin = -1f;
     public float windStrengthMax = 1f;
@@ -28,9 +27,9 @@ public class WindController : MonoBehaviour
     {
         // The first instance keeps the static reference; later ones still run but never replace
         // it.
-        if (wg == null)
+        if (instance == null)
         {
-            wg = this;
+            instance = this;
         }
         windStrength = 0f;
         StartCoroutine(DelayWind());

@@ -31,7 +31,7 @@ public sealed class Game : IDisposable
 
     public static GameModes State
     {
-        get { return InitializeGame.instance._gameMode; }
+        get { return InitializeGame.Instance._gameMode; }
     }
 
     public static GameObject Bottle

@@ -17,7 +17,7 @@ public class MenuJobs
             Assert.Equal(20, Game.State.ListBottles.Count);
             Assert.Equal(new[] { 0 }, Game.State.ListBottles.Where(b => b.IsActive).Select(b => b.Index));
             Assert.Equal(6, Game.State.Modes.Count(m => m.MapInfo.Count == 225));
-            Assert.Same(Game.State.ListBottles, InitializeGame.ge._gameMode.ListBottles);
+            Assert.Same(Game.State.ListBottles, InitializeGame.Instance._gameMode.ListBottles);
             Assert.Equal("LevelWall", MainMenuController.Instance.Wall.sprite.name);
         }
     }

@@ -101,7 +101,7 @@ public class PlayJobs
         {
             game.Select(7);
             string screen = game.Do("click _btnPlay");
-            WindController wind = WindController.wg;
+            WindController wind = WindController.instance;
             float strength = wind.windStrength;
             Assert.InRange(strength, -0.5f, 0.5f);
             Assert.Contains("WindStrength: Wind: " + strength * 4 + "\n", screen);
@@ -132,7 +132,7 @@ public class PlayJobs
             {
                 game.Select(7);
                 game.Do("click _btnPlay");
-                WindController.wg.windStrength = i == 0 ? -0.5f : 0.5f;
+                WindController.instance.windStrength = i == 0 ? -0.5f : 0.5f;
                 Application.targetFrameRate = i == 2 ? 120 : 60;
                 Game.Drag(300, 300, 300, 800);
                 Engine.Run(1f);
@@ -216,7 +216,7 @@ public class PlayJobs
             Assert.Equal(GameOver.Playing, GameController.instance.isDie);
             Assert.Equal(Game.State.Modes[0].MapInfo[1].PositionX, Game.Bottle.transform.position.x);
             Assert.Contains("[MainMenu]\nNameMode: Level Mode\nScore: 1/50 Flip\nIsLevel: LEVEL\nHieghtScore: 2\n", game.Do("click _btnGotoMenu"));
-            Assert.Same(InitializeGame.instance, Object.FindObjectOfType<InitializeGame>());
+            Assert.Same(InitializeGame.Instance, Object.FindObjectOfType<InitializeGame>());
         }
     }
 }

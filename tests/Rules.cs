@@ -13,7 +13,7 @@ public class Rules
         {
             foreach (ModelID mode in new[] { ModelID.TableMode, ModelID.ChallengeMode })
             {
-                List<MapInfo> course = InitializeGame.instance.CreateMap(mode);
+                List<MapInfo> course = InitializeGame.Instance.CreateMap(mode);
                 Assert.Equal(Enumerable.Range(0, 225), course.Select(m => m.ID));
                 Assert.Equal(0, course[0].PositionX);
                 bool wide = false;
@@ -38,7 +38,7 @@ public class Rules
     {
         HashSet<TypeGround> pool = new HashSet<TypeGround>();
         for (int i = 0; i < 400; i++)
-            pool.Add(InitializeGame.instance.RandomTypeGround(index, mode));
+            pool.Add(InitializeGame.Instance.RandomTypeGround(index, mode));
         return pool;
     }
 
@@ -70,7 +70,7 @@ public class Rules
             {
                 MapInfo piece = single.MapInfo[0];
                 Assert.Contains(piece.Type, first);
-                MapInfo same = Enumerable.Range(0, 100).SelectMany(i => InitializeGame.instance.CreateMap(ModelID.TableMode).Take(10)).First(m => m.Type == piece.Type);
+                MapInfo same = Enumerable.Range(0, 100).SelectMany(i => InitializeGame.Instance.CreateMap(ModelID.TableMode).Take(10)).First(m => m.Type == piece.Type);
                 Assert.Equal(new[] { same.PositionZ, same.RotionX, same.ScaleX, same.PotisionBottle }, new[] { piece.PositionZ, piece.RotionX, piece.ScaleX, piece.PotisionBottle });
             }
         }
