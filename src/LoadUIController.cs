@@ -3,17 +3,17 @@ using UnityEngine.UI;
 
 public class LoadUIController : MonoBehaviour {
     public GameObject UI;
-    GoogleAnalyticsV3 gg;
+    GoogleAnalyticsV3 googleAnalytics;
     // Use this for initialization
     void Start()
     {
         // Spawns the UI prefab at the world origin; the analytics screen name is then logged only
         // if a tracker exists in the scene.
         Instantiate(UI, new Vector3(0,0,0),Quaternion.identity);
-        gg = FindObjectOfType<GoogleAnalyticsV3>();
-        if(gg != null)
+        googleAnalytics = FindObjectOfType<GoogleAnalyticsV3>();
+        if(googleAnalytics != null)
         {
-            gg.LogScreen("play map " + InitializeGame.Instance._gameMode.ModesReal);
+            googleAnalytics.LogScreen("play map " + InitializeGame.Instance._gameMode.ModesReal);
         }
     }
 }
