@@ -36,16 +36,16 @@ public class CheckEvenForBottle : MonoBehaviour {
 	/// <summary>
 	/// Latch so a single fail adds to Tries only once while it stays set.
 	/// </summary>
-	bool isAddStoretemp;
+	bool isAddTries;
 
 	/// <summary>
-	/// Latch so a single win adds to Score only once. returnIsAddStore clears it 0.5 s after the
+	/// Latch so a single win adds to Score only once. returnIsAddScore clears it 0.5 s after the
 	/// win.
 	/// </summary>
-	private bool isAddStore;
+	private bool isAddScore;
 
 	/// <summary>
-	/// Blocks a second PlayNext run from the same landing. It is cleared together with isAddStore.
+	/// Blocks a second PlayNext run from the same landing. It is cleared together with isAddScore.
 	/// </summary>
 	bool isWin;
 
@@ -53,7 +53,7 @@ public class CheckEvenForBottle : MonoBehaviour {
 	/// Failure latch. Once true, OnCollisionEnter ignores every further hit, and PlayNext hands off
 	/// to PlayerDie.
 	/// </summary>
-	private bool isWin2;
+	private bool isFail;
 
 	public float timecheck = 1;
 
@@ -62,12 +62,12 @@ public class CheckEvenForBottle : MonoBehaviour {
 	/// <summary>
 	/// Wind strength saved before a CityMode settle check, so PlayNext can put it back.
 	/// </summary>
-	float WindSupootTemp;
+	float savedWindStrength;
 
 	/// <summary>
 	/// Map ID expected for the current level. See the loop-map rule in OnCollisionEnter.
 	/// </summary>
-	int temp2;
+	int targetMapID;
 
 	float temprz;
 
@@ -80,7 +80,7 @@ public class CheckEvenForBottle : MonoBehaviour {
 		rb = transform.gameObject.transform.GetComponent<Rigidbody> ();
 	}
 	void Start () {
-		isWin2 = false;
+		isFail = false;
 	}
 	
 	// Update is called once per frame
@@ -114,9 +114,9 @@ public class CheckEvenForBottle : MonoBehaviour {
 
 		// Landings are judged only before the failure latch is set, and only while the bottle is
 		// in the Fly state.
-		if (isWin2 == false) {
-			ModelID li = InitializeGame.Instance._gameMode.ModesReal;
-			switch (li) {
+		if (isFail == false) {
+			ModelID mode = InitializeGame.Instance._gameMode.ModesReal;
+			switch (mode) {
 			case ModelID.Level:
 				{
 					if (AddForceForObject.instance.sttBot == StatusBottle.Fly) {
@@ -125,14 +125,14 @@ public class CheckEvenForBottle : MonoBehaviour {
 							// + 1. For example, level 219 gives 220, level 220 gives 1 and level
 							// 221 gives 2. With it off, the map ID equals the level.
 							if (GameController.instance.checkLoopMap) {
-								temp2 = GameController.instance.model.Level % 220;
-								temp2++;
-							} else 	temp2 = GameController.instance.model.Level;
+								targetMapID = GameController.instance.model.Level % 220;
+								targetMapID++;
+							} else 	targetMapID = GameController.instance.model.Level;
 
 							// A GroundBox counts only if it belongs to the current level's map.
 							// Touching any other platform fails at once. This needs a
 							// GroundController on every GroundBox.
-							if (col.transform.GetComponent<GroundController> ().map.ID == temp2) {
+							if (col.transform.GetComponent<GroundController> ().map.ID == targetMapID) {
 								Debug.Log (1);
 								// The hit alone is not a win. DelayCheckInGround waits for the
 								// bottle to come to rest before it judges the angle.
@@ -140,12 +140,12 @@ public class CheckEvenForBottle : MonoBehaviour {
 							}
 							else
 							{
-								isWin2 = true;
+								isFail = true;
 								StartCoroutine (PlayerDie ());
 							}
 						} else {
 
-							isWin2 = true;
+							isFail = true;
 							StartCoroutine (PlayerDie ());
 						}
 					} 
@@ -160,7 +160,7 @@ public class CheckEvenForBottle : MonoBehaviour {
 							StartCoroutine (DelayCheckInGround (col));
 						} else {
 
-							isWin2 = true;
+							isFail = true;
 							StartCoroutine (PlayerDie ());
 						}
 					} 
@@ -171,17 +171,17 @@ public class CheckEvenForBottle : MonoBehaviour {
 					if (AddForceForObject.instance.sttBot == StatusBottle.Fly) {
 						if (col.transform.tag == "GroundBox") {
 							if (GameController.instance.checkLoopMap) {
-								temp2 = GameController.instance.model.Level % 220;
-								temp2++;
-							} else 	temp2 = GameController.instance.model.Level;
+								targetMapID = GameController.instance.model.Level % 220;
+								targetMapID++;
+							} else 	targetMapID = GameController.instance.model.Level;
 
 
-							if (col.transform.GetComponent<GroundController> ().map.ID == temp2) {
+							if (col.transform.GetComponent<GroundController> ().map.ID == targetMapID) {
 								StartCoroutine (DelayCheckInGround (col));
 							}
 							else
 							{
-								isWin2 = true;
+								isFail = true;
 								// Impossible mode throws away its run on any miss. It builds a
 								// fresh map list and goes back to level 1 before the fail flow
 								// starts.
@@ -191,7 +191,7 @@ public class CheckEvenForBottle : MonoBehaviour {
 							}
 						} else {
 
-							isWin2 = true;
+							isFail = true;
 							GameController.instance.model.MapInfo = InitializeGame.Instance.CreateMap (ModelID.Impossible);
 							GameController.instance.model.Level = 1;
 							StartCoroutine (PlayerDie ());
@@ -204,20 +204,20 @@ public class CheckEvenForBottle : MonoBehaviour {
 					if (AddForceForObject.instance.sttBot == StatusBottle.Fly) {
 						if (col.transform.tag == "GroundBox") {
 							if (GameController.instance.checkLoopMap) {
-								temp2 = GameController.instance.model.Level % 220;
-								temp2++;
-							} else 	temp2 = GameController.instance.model.Level;
-							if (col.transform.GetComponent<GroundController> ().map.ID == temp2) {
+								targetMapID = GameController.instance.model.Level % 220;
+								targetMapID++;
+							} else 	targetMapID = GameController.instance.model.Level;
+							if (col.transform.GetComponent<GroundController> ().map.ID == targetMapID) {
 								StartCoroutine (DelayCheckInGround (col));
 							}
 							else
 							{
-								isWin2 = true;
+								isFail = true;
 								StartCoroutine (PlayerDie ());
 							}
 						} else {
 
-							isWin2 = true;
+							isFail = true;
 							StartCoroutine (PlayerDie ());
 						}
 					} 
@@ -228,20 +228,20 @@ public class CheckEvenForBottle : MonoBehaviour {
 					if (AddForceForObject.instance.sttBot == StatusBottle.Fly) {
 						if (col.transform.tag == "GroundBox") {
 							if (GameController.instance.checkLoopMap) {
-								temp2 = GameController.instance.model.Level % 220;
-								temp2++;
-							} else 	temp2 = GameController.instance.model.Level;
-							if (col.transform.GetComponent<GroundController> ().map.ID == temp2) {
+								targetMapID = GameController.instance.model.Level % 220;
+								targetMapID++;
+							} else 	targetMapID = GameController.instance.model.Level;
+							if (col.transform.GetComponent<GroundController> ().map.ID == targetMapID) {
 								StartCoroutine (DelayCheckInGround (col));
 							}
 							else
 							{
-								isWin2 = true;
+								isFail = true;
 								StartCoroutine (PlayerDie ());
 							}
 						} else {
 
-							isWin2 = true;
+							isFail = true;
 							StartCoroutine (PlayerDie ());
 						}
 					} 
@@ -254,7 +254,7 @@ public class CheckEvenForBottle : MonoBehaviour {
 							StartCoroutine (DelayCheckInGround (col));
 						} else {
 
-							isWin2 = true;
+							isFail = true;
 							StartCoroutine (PlayerDie ());
 						}
 					} 
@@ -265,20 +265,20 @@ public class CheckEvenForBottle : MonoBehaviour {
 					if (AddForceForObject.instance.sttBot == StatusBottle.Fly) {
 						if (col.transform.tag == "GroundBox") {
 							if (GameController.instance.checkLoopMap) {
-								temp2 = GameController.instance.model.Level % 220;
-								temp2++;
-							} else 	temp2 = GameController.instance.model.Level;
-							if (col.transform.GetComponent<GroundController> ().map.ID == temp2) {
+								targetMapID = GameController.instance.model.Level % 220;
+								targetMapID++;
+							} else 	targetMapID = GameController.instance.model.Level;
+							if (col.transform.GetComponent<GroundController> ().map.ID == targetMapID) {
 								StartCoroutine (DelayCheckInGround (col));
 							}
 							else
 							{
-								isWin2 = true;
+								isFail = true;
 								StartCoroutine (PlayerDie ());
 							}
 						} else {
 
-							isWin2 = true;
+							isFail = true;
 							StartCoroutine (PlayerDie ());
 						}
 					} 
@@ -289,20 +289,20 @@ public class CheckEvenForBottle : MonoBehaviour {
 					if (AddForceForObject.instance.sttBot == StatusBottle.Fly) {
 						if (col.transform.tag == "GroundBox") {
 							if (GameController.instance.checkLoopMap) {
-								temp2 = GameController.instance.model.Level % 220;
-								temp2++;
-							} else 	temp2 = GameController.instance.model.Level;
-							if (col.transform.GetComponent<GroundController> ().map.ID == temp2) {
+								targetMapID = GameController.instance.model.Level % 220;
+								targetMapID++;
+							} else 	targetMapID = GameController.instance.model.Level;
+							if (col.transform.GetComponent<GroundController> ().map.ID == targetMapID) {
 								StartCoroutine (DelayCheckInGround (col));
 							}
 							else
 							{
-								isWin2 = true;
+								isFail = true;
 								StartCoroutine (PlayerDie ());
 							}
 						} else {
 
-							isWin2 = true;
+							isFail = true;
 							StartCoroutine (PlayerDie ());
 						}
 					} 
@@ -315,7 +315,7 @@ public class CheckEvenForBottle : MonoBehaviour {
 							StartCoroutine (DelayCheckInGround (col));
 						} else {
 
-							isWin2 = true;
+							isFail = true;
 							StartCoroutine (PlayerDie ());
 						}
 					} 
@@ -328,7 +328,7 @@ public class CheckEvenForBottle : MonoBehaviour {
 							StartCoroutine (DelayCheckInGround (col));
 						} else {
 
-							isWin2 = true;
+							isFail = true;
 							StartCoroutine (PlayerDie ());
 						}
 					} 
@@ -384,7 +384,7 @@ public class CheckEvenForBottle : MonoBehaviour {
 						break;
 					}
 				}
-				isWin2 = true;
+				isFail = true;
 				StartCoroutine (PlayerDie ());
 
 			}
@@ -441,7 +441,7 @@ public class CheckEvenForBottle : MonoBehaviour {
 						break;
 					}
 				}
-				isWin2 = true;
+				isFail = true;
 				StartCoroutine (PlayerDie ());
 
 
@@ -459,7 +459,7 @@ public class CheckEvenForBottle : MonoBehaviour {
 		// zeroed already and keeps the value saved first.
 		if (InitializeGame.Instance._gameMode.ModesReal == ModelID.CityMode && WindController.instance.windStrength != 0) {
 			
-			WindSupootTemp = WindController.instance.windStrength;
+			savedWindStrength = WindController.instance.windStrength;
 			WindController.instance.windStrength = 0;
 		}
 
@@ -478,16 +478,16 @@ public class CheckEvenForBottle : MonoBehaviour {
 			// judging.
 			StartCoroutine (DelayCheckInGround (col));
 		}
-		else if (isWin2)
+		else if (isFail)
 		{
-			isWin2 = true;
+			isFail = true;
 			StopCoroutine (DelayCheckInGround (col));
 			StartCoroutine (PlayerDie ());
 			yield return new WaitForSeconds (0f);
 		}
 		else if (col.transform.tag != "GroundBox")
 		{
-			isWin2 = true;
+			isFail = true;
 			StartCoroutine (PlayerDie ());
 			StopCoroutine (DelayCheckInGround (col));
 			yield return new WaitForSeconds (0f);
@@ -521,7 +521,7 @@ public class CheckEvenForBottle : MonoBehaviour {
 									StopCoroutine (DelayCheckInGround (col));
 									StartCoroutine (PlayNext ());
 								} else {
-									isWin2 = true;
+									isFail = true;
 									StopCoroutine (DelayCheckInGround (col));
 									StartCoroutine (PlayerDie ());
 								}
@@ -529,7 +529,7 @@ public class CheckEvenForBottle : MonoBehaviour {
 						}
 					} else {
 						// A bottle resting with no ground contact under its probes fails.
-						isWin2 = true;
+						isFail = true;
 						StopCoroutine (DelayCheckInGround (col));
 						StartCoroutine (PlayerDie ());
 					}
@@ -540,11 +540,11 @@ public class CheckEvenForBottle : MonoBehaviour {
 			case ModelID.Level:
 				{
 					if (GameController.instance.checkLoopMap) {
-						temp2 = GameController.instance.model.Level % 220;
-						temp2++;
-					} else 	temp2 = GameController.instance.model.Level;
+						targetMapID = GameController.instance.model.Level % 220;
+						targetMapID++;
+					} else 	targetMapID = GameController.instance.model.Level;
 
-					if (col.transform.GetComponent<GroundController>().map.ID == temp2)
+					if (col.transform.GetComponent<GroundController>().map.ID == targetMapID)
 					{
 						if (isGround) {
 							temprz = this.transform.eulerAngles.z % 360;
@@ -562,20 +562,20 @@ public class CheckEvenForBottle : MonoBehaviour {
 										StopCoroutine (DelayCheckInGround (col));
 										StartCoroutine (PlayNext ());
 									} else {
-										isWin2 = true;
+										isFail = true;
 										StopCoroutine (DelayCheckInGround (col));
 										StartCoroutine (PlayerDie ());
 									}
 								}
 							}
 						} else {
-							isWin2 = true;
+							isFail = true;
 							StopCoroutine (DelayCheckInGround (col));
 							StartCoroutine (PlayerDie ());
 						}
 					} else 
 					{
-						isWin2 = true;
+						isFail = true;
 						StopCoroutine (DelayCheckInGround (col));
 						StartCoroutine (PlayerDie ());
 					}
@@ -584,11 +584,11 @@ public class CheckEvenForBottle : MonoBehaviour {
 			case ModelID.Impossible:
 				{
 					if (GameController.instance.checkLoopMap) {
-						temp2 = GameController.instance.model.Level % 220;
-						temp2++;
-					} else 	temp2 = GameController.instance.model.Level;
+						targetMapID = GameController.instance.model.Level % 220;
+						targetMapID++;
+					} else 	targetMapID = GameController.instance.model.Level;
 
-					if (col.transform.GetComponent<GroundController>().map.ID == temp2)
+					if (col.transform.GetComponent<GroundController>().map.ID == targetMapID)
 					{
 						if (isGround) {
 							temprz = this.transform.eulerAngles.z % 360;
@@ -606,7 +606,7 @@ public class CheckEvenForBottle : MonoBehaviour {
 										StopCoroutine (DelayCheckInGround (col));
 										StartCoroutine (PlayNext ());
 									} else {
-										isWin2 = true;
+										isFail = true;
 										// Impossible mode resets to level 1 on every failing
 										// branch here, just as in OnCollisionEnter.
 										GameController.instance.model.MapInfo = InitializeGame.Instance.CreateMap (ModelID.Impossible);
@@ -618,7 +618,7 @@ public class CheckEvenForBottle : MonoBehaviour {
 								}
 							}
 						} else {
-							isWin2 = true;
+							isFail = true;
 							GameController.instance.model.MapInfo = InitializeGame.Instance.CreateMap (ModelID.Impossible);
 							GameController.instance.model.Level = 1;
 							StopCoroutine (DelayCheckInGround (col));
@@ -627,7 +627,7 @@ public class CheckEvenForBottle : MonoBehaviour {
 						}
 					} else 
 					{
-						isWin2 = true;
+						isFail = true;
 						GameController.instance.model.MapInfo = InitializeGame.Instance.CreateMap (ModelID.Impossible);
 						GameController.instance.model.Level = 1;
 						StopCoroutine (DelayCheckInGround (col));
@@ -638,11 +638,11 @@ public class CheckEvenForBottle : MonoBehaviour {
 			case ModelID.Zenmode:
 				{
 					if (GameController.instance.checkLoopMap) {
-						temp2 = GameController.instance.model.Level % 220;
-						temp2++;
-					} else 	temp2 = GameController.instance.model.Level;
+						targetMapID = GameController.instance.model.Level % 220;
+						targetMapID++;
+					} else 	targetMapID = GameController.instance.model.Level;
 
-					if (col.transform.GetComponent<GroundController>().map.ID == temp2)
+					if (col.transform.GetComponent<GroundController>().map.ID == targetMapID)
 					{
 						if (isGround) {
 							temprz = this.transform.eulerAngles.z % 360;
@@ -660,20 +660,20 @@ public class CheckEvenForBottle : MonoBehaviour {
 										StopCoroutine (DelayCheckInGround (col));
 										StartCoroutine (PlayNext ());
 									} else {
-										isWin2 = true;
+										isFail = true;
 										StopCoroutine (DelayCheckInGround (col));
 										StartCoroutine (PlayerDie ());
 									}
 								}
 							}
 						} else {
-							isWin2 = true;
+							isFail = true;
 							StopCoroutine (DelayCheckInGround (col));
 							StartCoroutine (PlayerDie ());
 						}
 					} else 
 					{
-						isWin2 = true;
+						isFail = true;
 						StopCoroutine (DelayCheckInGround (col));
 						StartCoroutine (PlayerDie ());
 					}
@@ -682,11 +682,11 @@ public class CheckEvenForBottle : MonoBehaviour {
 			case ModelID.SpaceMode:
 				{
 					if (GameController.instance.checkLoopMap) {
-						temp2 = GameController.instance.model.Level % 220;
-						temp2++;
-					} else 	temp2 = GameController.instance.model.Level;
+						targetMapID = GameController.instance.model.Level % 220;
+						targetMapID++;
+					} else 	targetMapID = GameController.instance.model.Level;
 
-					if (col.transform.GetComponent<GroundController>().map.ID == temp2)
+					if (col.transform.GetComponent<GroundController>().map.ID == targetMapID)
 					{
 						if (isGround) {
 							temprz = this.transform.eulerAngles.z % 360;
@@ -704,20 +704,20 @@ public class CheckEvenForBottle : MonoBehaviour {
 										StopCoroutine (DelayCheckInGround (col));
 										StartCoroutine (PlayNext ());
 									} else {
-										isWin2 = true;
+										isFail = true;
 										StopCoroutine (DelayCheckInGround (col));
 										StartCoroutine (PlayerDie ());
 									}
 								}
 							}
 						} else {
-							isWin2 = true;
+							isFail = true;
 							StopCoroutine (DelayCheckInGround (col));
 							StartCoroutine (PlayerDie ());
 						}
 					} else 
 					{
-						isWin2 = true;
+						isFail = true;
 						StopCoroutine (DelayCheckInGround (col));
 						StartCoroutine (PlayerDie ());
 					}
@@ -741,14 +741,14 @@ public class CheckEvenForBottle : MonoBehaviour {
 									StopCoroutine (DelayCheckInGround (col));
 									StartCoroutine (PlayNext ());
 								} else {
-									isWin2 = true;
+									isFail = true;
 									StopCoroutine (DelayCheckInGround (col));
 									StartCoroutine (PlayerDie ());
 								}
 							}
 						}
 					} else {
-						isWin2 = true;
+						isFail = true;
 						StopCoroutine (DelayCheckInGround (col));
 						StartCoroutine (PlayerDie ());
 					}
@@ -757,11 +757,11 @@ public class CheckEvenForBottle : MonoBehaviour {
 			case ModelID.ChallengeMode:
 				{
 					if (GameController.instance.checkLoopMap) {
-						temp2 = GameController.instance.model.Level % 220;
-						temp2++;
-					} else 	temp2 = GameController.instance.model.Level;
+						targetMapID = GameController.instance.model.Level % 220;
+						targetMapID++;
+					} else 	targetMapID = GameController.instance.model.Level;
 
-					if (col.transform.GetComponent<GroundController>().map.ID == temp2)
+					if (col.transform.GetComponent<GroundController>().map.ID == targetMapID)
 					{
 						if (isGround) {
 							temprz = this.transform.eulerAngles.z % 360;
@@ -779,20 +779,20 @@ public class CheckEvenForBottle : MonoBehaviour {
 										StopCoroutine (DelayCheckInGround (col));
 										StartCoroutine (PlayNext ());
 									} else {
-										isWin2 = true;
+										isFail = true;
 										StopCoroutine (DelayCheckInGround (col));
 										StartCoroutine (PlayerDie ());
 									}
 								}
 							}
 						} else {
-							isWin2 = true;
+							isFail = true;
 							StopCoroutine (DelayCheckInGround (col));
 							StartCoroutine (PlayerDie ());
 						}
 					} else 
 					{
-						isWin2 = true;
+						isFail = true;
 						StopCoroutine (DelayCheckInGround (col));
 						StartCoroutine (PlayerDie ());
 					}
@@ -801,11 +801,11 @@ public class CheckEvenForBottle : MonoBehaviour {
 			case ModelID.CityMode:
 				{
 					if (GameController.instance.checkLoopMap) {
-						temp2 = GameController.instance.model.Level % 220;
-						temp2++;
-					} else 	temp2 = GameController.instance.model.Level;
+						targetMapID = GameController.instance.model.Level % 220;
+						targetMapID++;
+					} else 	targetMapID = GameController.instance.model.Level;
 
-					if (col.transform.GetComponent<GroundController>().map.ID == temp2)
+					if (col.transform.GetComponent<GroundController>().map.ID == targetMapID)
 					{
 						if (isGround) {
 							temprz = this.transform.eulerAngles.z % 360;
@@ -823,20 +823,20 @@ public class CheckEvenForBottle : MonoBehaviour {
 										StopCoroutine (DelayCheckInGround (col));
 										StartCoroutine (PlayNext ());
 									} else {
-										isWin2 = true;
+										isFail = true;
 										StopCoroutine (DelayCheckInGround (col));
 										StartCoroutine (PlayerDie ());
 									}
 								}
 							}
 						} else {
-							isWin2 = true;
+							isFail = true;
 							StopCoroutine (DelayCheckInGround (col));
 							StartCoroutine (PlayerDie ());
 						}
 					} else 
 					{
-						isWin2 = true;
+						isFail = true;
 						StopCoroutine (DelayCheckInGround (col));
 						StartCoroutine (PlayerDie ());
 					}
@@ -860,14 +860,14 @@ public class CheckEvenForBottle : MonoBehaviour {
 									StopCoroutine (DelayCheckInGround (col));
 									StartCoroutine (PlayNext ());
 								} else {
-									isWin2 = true;
+									isFail = true;
 									StopCoroutine (DelayCheckInGround (col));
 									StartCoroutine (PlayerDie ());
 								}
 							}
 						}
 					} else {
-						isWin2 = true;
+						isFail = true;
 						StopCoroutine (DelayCheckInGround (col));
 						StartCoroutine (PlayerDie ());
 					}
@@ -891,14 +891,14 @@ public class CheckEvenForBottle : MonoBehaviour {
 									StopCoroutine (DelayCheckInGround (col));
 									StartCoroutine (PlayNext ());
 								} else {
-									isWin2 = true;
+									isFail = true;
 									StopCoroutine (DelayCheckInGround (col));
 									StartCoroutine (PlayerDie ());
 								}
 							}
 						}
 					} else {
-						isWin2 = true;
+						isFail = true;
 						StopCoroutine (DelayCheckInGround (col));
 						StartCoroutine (PlayerDie ());
 					}
@@ -913,7 +913,7 @@ public class CheckEvenForBottle : MonoBehaviour {
 	/// </summary>
 	IEnumerator PlayerDie()
 	{
-		if (isWin2) {
+		if (isFail) {
 			// Sets the end states first, so that further hits and throws treat the bottle as
 			// finished.
 			AddForceForObject.instance.sttBot = StatusBottle.EndFalse;
@@ -930,7 +930,7 @@ public class CheckEvenForBottle : MonoBehaviour {
 			yield return new WaitForSeconds (1f);
 
 			GameController.instance.isDie = GameOver.Die;
-			if (isAddStoretemp == false) {
+			if (isAddTries == false) {
 				GameController.instance.model.Tries++;
 				// Challenge mode allows 30 tries. On the 30th, the stored Challenge progress goes
 				// back to level 1 with 0 tries.
@@ -940,7 +940,7 @@ public class CheckEvenForBottle : MonoBehaviour {
 					b.Level = 1;
 					b.Tries = 0;
 				}
-				isAddStoretemp = true;
+				isAddTries = true;
 			}
 
 			// Shows flips against a target of 50 per bottle. For example, Flip 12 with CountBottle
@@ -981,7 +981,7 @@ public class CheckEvenForBottle : MonoBehaviour {
 	/// </summary>
 	IEnumerator PlayNext()
 	{
-		if (isWin2 == false)
+		if (isFail == false)
 		{
 			Debug.Log (isWin + " " + "time: " + Time.time + "  "+ "win2");
 			// isWin stops a second win from the same landing, which several parallel checks can
@@ -1001,28 +1001,28 @@ public class CheckEvenForBottle : MonoBehaviour {
 				// advanced.
 				if(GameController.instance.checkLoopMap)
 				{
-				temp2 = GameController.instance.model.Level % 220;
-				temp2++;
-				}else 	temp2 = GameController.instance.model.Level;
-				// Saves this throw's two force vectors on the map entry with ID temp2 - 1. For
+				targetMapID = GameController.instance.model.Level % 220;
+				targetMapID++;
+				}else 	targetMapID = GameController.instance.model.Level;
+				// Saves this throw's two force vectors on the map entry with ID targetMapID - 1. For
 				// example, level 5 with looping off writes to entry 4. That entry must exist in
 				// MapInfo.
-				GameController.instance.model.MapInfo.Find (c => c.ID == (temp2 - 1)).vector1X = AddForceForObject.instance.vector1.x;
-				GameController.instance.model.MapInfo.Find (c => c.ID == (temp2 - 1)).vector1Y = AddForceForObject.instance.vector1.y;
-				GameController.instance.model.MapInfo.Find (c => c.ID == (temp2 - 1)).vector1Z = AddForceForObject.instance.vector1.z;
-				GameController.instance.model.MapInfo.Find (c => c.ID == (temp2 - 1)).vector2X = AddForceForObject.instance.vector2.x;
-				GameController.instance.model.MapInfo.Find (c => c.ID == (temp2 - 1)).vector2Y = AddForceForObject.instance.vector2.y;
-				GameController.instance.model.MapInfo.Find (c => c.ID == (temp2 - 1)).vector2Z = AddForceForObject.instance.vector2.z;
+				GameController.instance.model.MapInfo.Find (c => c.ID == (targetMapID - 1)).vector1X = AddForceForObject.instance.vector1.x;
+				GameController.instance.model.MapInfo.Find (c => c.ID == (targetMapID - 1)).vector1Y = AddForceForObject.instance.vector1.y;
+				GameController.instance.model.MapInfo.Find (c => c.ID == (targetMapID - 1)).vector1Z = AddForceForObject.instance.vector1.z;
+				GameController.instance.model.MapInfo.Find (c => c.ID == (targetMapID - 1)).vector2X = AddForceForObject.instance.vector2.x;
+				GameController.instance.model.MapInfo.Find (c => c.ID == (targetMapID - 1)).vector2Y = AddForceForObject.instance.vector2.y;
+				GameController.instance.model.MapInfo.Find (c => c.ID == (targetMapID - 1)).vector2Z = AddForceForObject.instance.vector2.z;
 
 
 				// The path sample list is copied only on the first win of a level. The shared list
 				// is then cleared, so later wins keep the first recording.
-				if (GameController.instance.model.MapInfo.Find (c => c.ID == (temp2 - 1)).IsWinThisLevel == false) {
-					GameController.instance.model.MapInfo.Find (c => c.ID == (temp2 - 1)).ListTemp = new List<TempBottle> ();
+				if (GameController.instance.model.MapInfo.Find (c => c.ID == (targetMapID - 1)).IsWinThisLevel == false) {
+					GameController.instance.model.MapInfo.Find (c => c.ID == (targetMapID - 1)).ListTemp = new List<TempBottle> ();
 					for (int i = 0; i < AddForceForObject.instance.ListTempTG.Count; i++) {
-						GameController.instance.model.MapInfo.Find (c => c.ID == (temp2 - 1)).ListTemp.Add (AddForceForObject.instance.ListTempTG [i]);
+						GameController.instance.model.MapInfo.Find (c => c.ID == (targetMapID - 1)).ListTemp.Add (AddForceForObject.instance.ListTempTG [i]);
 					}
-					GameController.instance.model.MapInfo.Find (c => c.ID == (temp2 - 1)).IsWinThisLevel = true;
+					GameController.instance.model.MapInfo.Find (c => c.ID == (targetMapID - 1)).IsWinThisLevel = true;
 					AddForceForObject.instance.ListTempTG.Clear ();
 				}
 
@@ -1045,12 +1045,12 @@ public class CheckEvenForBottle : MonoBehaviour {
 							MapInfo b = new MapInfo ();
 				if (GameController.instance.checkLoopMap)
 				{
-					temp2 = GameController.instance.model.Level % 220;
-					temp2++;
-				}else 	temp2 = GameController.instance.model.Level;
+					targetMapID = GameController.instance.model.Level % 220;
+					targetMapID++;
+				}else 	targetMapID = GameController.instance.model.Level;
 				// Looks up the next level's map with the wrap rule applied to the newly advanced
 				// level. CreateMapNew receives null if no entry has that ID.
-				b = GameController.instance.model.MapInfo.Find (c => c.ID == (temp2));
+				b = GameController.instance.model.MapInfo.Find (c => c.ID == (targetMapID));
 							InitializeGame.Instance.CreateMapNew (b);
 				
 				AddForceForObject.instance.isPlayAgain = true;
@@ -1067,10 +1067,10 @@ public class CheckEvenForBottle : MonoBehaviour {
 						MapInfo b = new MapInfo ();
 						if (GameController.instance.checkLoopMap)
 						{
-							temp2 = GameController.instance.model.Level % 220;
-							temp2++;
-						}else 	temp2 = GameController.instance.model.Level;
-						b = GameController.instance.model.MapInfo.Find (c => c.ID == (temp2));
+							targetMapID = GameController.instance.model.Level % 220;
+							targetMapID++;
+						}else 	targetMapID = GameController.instance.model.Level;
+						b = GameController.instance.model.MapInfo.Find (c => c.ID == (targetMapID));
 						InitializeGame.Instance.CreateMapNew (b);
 
 						AddForceForObject.instance.isPlayAgain = true;
@@ -1087,10 +1087,10 @@ public class CheckEvenForBottle : MonoBehaviour {
 							MapInfo b = new MapInfo ();
 							if (GameController.instance.checkLoopMap)
 							{
-								temp2 = GameController.instance.model.Level % 220;
-								temp2++;
-							}else 	temp2 = GameController.instance.model.Level;
-							b = GameController.instance.model.MapInfo.Find (c => c.ID == (temp2));
+								targetMapID = GameController.instance.model.Level % 220;
+								targetMapID++;
+							}else 	targetMapID = GameController.instance.model.Level;
+							b = GameController.instance.model.MapInfo.Find (c => c.ID == (targetMapID));
 							InitializeGame.Instance.CreateMapNew (b);
 							AddForceForObject.instance.isPlayAgain = true;
 
@@ -1105,10 +1105,10 @@ public class CheckEvenForBottle : MonoBehaviour {
 					MapInfo b = new MapInfo ();
 						if (GameController.instance.checkLoopMap)
 						{
-							temp2 = GameController.instance.model.Level % 220;
-							temp2++;
-						}else 	temp2 = GameController.instance.model.Level;
-					b = GameController.instance.model.MapInfo.Find (c => c.ID == (temp2));
+							targetMapID = GameController.instance.model.Level % 220;
+							targetMapID++;
+						}else 	targetMapID = GameController.instance.model.Level;
+					b = GameController.instance.model.MapInfo.Find (c => c.ID == (targetMapID));
 					InitializeGame.Instance.CreateMapNew (b);
 					AddForceForObject.instance.isPlayAgain = true;
 
@@ -1123,10 +1123,10 @@ public class CheckEvenForBottle : MonoBehaviour {
 					MapInfo b = new MapInfo ();
 						if (GameController.instance.checkLoopMap)
 						{
-							temp2 = GameController.instance.model.Level % 220;
-							temp2++;
-						}else 	temp2 = GameController.instance.model.Level;
-					b = GameController.instance.model.MapInfo.Find (c => c.ID == (temp2));
+							targetMapID = GameController.instance.model.Level % 220;
+							targetMapID++;
+						}else 	targetMapID = GameController.instance.model.Level;
+					b = GameController.instance.model.MapInfo.Find (c => c.ID == (targetMapID));
 					InitializeGame.Instance.CreateMapNew (b);
 					AddForceForObject.instance.isPlayAgain = true;
 
@@ -1142,10 +1142,10 @@ public class CheckEvenForBottle : MonoBehaviour {
 					MapInfo b = new MapInfo ();
 						if (GameController.instance.checkLoopMap)
 						{
-							temp2 = GameController.instance.model.Level % 220;
-							temp2++;
-						}else 	temp2 = GameController.instance.model.Level;
-					b = GameController.instance.model.MapInfo.Find (c => c.ID == (temp2));
+							targetMapID = GameController.instance.model.Level % 220;
+							targetMapID++;
+						}else 	targetMapID = GameController.instance.model.Level;
+					b = GameController.instance.model.MapInfo.Find (c => c.ID == (targetMapID));
 					InitializeGame.Instance.CreateMapNew (b);
 					AddForceForObject.instance.isPlayAgain = true;
 
@@ -1153,7 +1153,7 @@ public class CheckEvenForBottle : MonoBehaviour {
 
 					// Restores the CityMode wind that DelayCheckInGround saved before the settle
 					// check.
-					WindController.instance.windStrength = WindSupootTemp;
+					WindController.instance.windStrength = savedWindStrength;
 					break;
 				}
 			// The endless-style modes never advance the level or build a new map. They only count
@@ -1203,7 +1203,7 @@ public class CheckEvenForBottle : MonoBehaviour {
 
 				// Adds score once per win. In Challenge mode the score is the number of levels
 				// cleared, the already advanced level less one, so clearing level 4 gives 4.
-				if (isAddStore == false) {
+				if (isAddScore == false) {
 
 					GameController.instance.Score++;
 					if (InitializeGame.Instance._gameMode.ModesReal == ModelID.ChallengeMode) {
@@ -1214,7 +1214,7 @@ public class CheckEvenForBottle : MonoBehaviour {
 					if (GameController.instance.Score > GameController.instance.model.HightScore) {
 						GameController.instance.model.HightScore = GameController.instance.Score;
 					}
-					isAddStore = true;
+					isAddScore = true;
 				}
 
 					// Switching the effect off and on restarts it when it is already showing from
@@ -1256,7 +1256,7 @@ public class CheckEvenForBottle : MonoBehaviour {
 				}
 				StopCoroutine (PlayNext ());
 				// Clears the win latches after a delay so the next landing can be judged.
-				StartCoroutine (returnIsAddStore ());
+				StartCoroutine (returnIsAddScore ());
 			}
 		} else {
 			StopCoroutine (PlayNext ());
@@ -1265,13 +1265,13 @@ public class CheckEvenForBottle : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Re-arms isWin and isAddStore 0.5 s after a win.
+	/// Re-arms isWin and isAddScore 0.5 s after a win.
 	/// </summary>
-	IEnumerator returnIsAddStore()
+	IEnumerator returnIsAddScore()
 	{
 		yield return new WaitForSeconds(0.5f);
 		isWin = false;
-		isAddStore = false;
-		StopCoroutine (returnIsAddStore ());
+		isAddScore = false;
+		StopCoroutine (returnIsAddScore ());
 	}
 }
