@@ -94,14 +94,13 @@ public class AddForceForObject : MonoBehaviour
     public IEnumerator Playback()
     {
         TempBottle tempbottle = new TempBottle();
-        tempbottle.TempX = (this).transform.position.x;
-        tempbottle.TempY = (this).transform.position.y;
-        tempbottle.TempZ = (this).transform.position.z;
-        tempbottle.RotX = (this).transform.rotation.eulerAngles.x;
-        tempbottle.RotY = (this).transform.rotation.eulerAngles.y;
-        tempbottle.RotZ = (this).transform.rotation.eulerAngles.z;
+        tempbottle.TempX = transform.position.x;
+        tempbottle.TempY = transform.position.y;
+        tempbottle.TempZ = transform.position.z;
+        tempbottle.RotX = transform.rotation.eulerAngles.x;
+        tempbottle.RotY = transform.rotation.eulerAngles.y;
+        tempbottle.RotZ = transform.rotation.eulerAngles.z;
         ListTempTG.Add(tempbottle);
-        tempbottle = new TempBottle();
         yield return new WaitForFixedUpdate();
     }
 

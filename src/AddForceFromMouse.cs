@@ -50,11 +50,10 @@ public class AddForceFromMouse : MonoBehaviour {
 
             AddForceForObject.instance.vector1 = posStasr;
             AddForceForObject.instance.vector2 = pos;
-            var vec = new Vector3();
-            vec = ( pos - posStasr);
+            var vec = pos - posStasr;
             // The angle runs from 0 to 180. Drags within 50° of rightward get a y of 95 and x / 5,
             // which flattens the throw. A drag of (200, 40) gives (20, 95), a ratio of about 0.21.
-            var angle = Vector3.Angle(vec, new Vector3(1,0,0));
+            var angle = Vector3.Angle(vec, Vector3.right);
             if (angle < 50)
             {
                 AddForceForObject.instance.posAddforce = new Vector3(((pos - posStasr) / 2).x/5, 95, ((pos - posStasr) / 2).z);

@@ -77,7 +77,7 @@ public class CheckEvenForBottle : MonoBehaviour {
 	bool musicfail;
 	void Awake () {
 		// Caches the Rigidbody. Update fetches it again if it is still missing.
-		rb = transform.gameObject.transform.GetComponent<Rigidbody> ();
+		rb = GetComponent<Rigidbody> ();
 	}
 	void Start () {
 		isFail = false;
@@ -86,7 +86,7 @@ public class CheckEvenForBottle : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (rb == null) {
-			rb = transform.gameObject.transform.GetComponent<Rigidbody> ();
+			rb = GetComponent<Rigidbody> ();
 		}
 
 		_GroundCheckStatus ();
@@ -466,7 +466,7 @@ public class CheckEvenForBottle : MonoBehaviour {
 		temprz = this.transform.eulerAngles.z % 360;
 		// Waits longer (0.35 s) when the bottle is still moving and spinning, and only briefly
 		// (0.05 s) otherwise.
-		if (this.rb.velocity != new Vector3 (0, 0, 0) && this.rb.angularVelocity != new Vector3 (0, 0, 0)) {
+		if (this.rb.velocity != Vector3.zero && this.rb.angularVelocity != Vector3.zero) {
 			yield return new WaitForSeconds (0.35f);
 		} else {
 			yield return new WaitForSeconds (0.05f);
@@ -991,7 +991,7 @@ public class CheckEvenForBottle : MonoBehaviour {
 
 					// Snaps the bottle perfectly upright, so that a tilted but accepted landing
 					// looks clean.
-					transform.rotation = Quaternion.Euler (0, 0, 0);
+					transform.rotation = Quaternion.identity;
 					yield return new WaitForSeconds (0f);
 
 
@@ -1042,7 +1042,7 @@ public class CheckEvenForBottle : MonoBehaviour {
 							// the next map has been built.
 							AddForceForObject.instance.sttBot = StatusBottle.EndTrue;
 
-							MapInfo b = new MapInfo ();
+							MapInfo b;
 				if (GameController.instance.checkLoopMap)
 				{
 					targetMapID = GameController.instance.model.Level % 220;
@@ -1064,7 +1064,7 @@ public class CheckEvenForBottle : MonoBehaviour {
 						InitializeGame.Instance._gameMode.Flip++;
 						AddForceForObject.instance.sttBot = StatusBottle.EndTrue;
 
-						MapInfo b = new MapInfo ();
+						MapInfo b;
 						if (GameController.instance.checkLoopMap)
 						{
 							targetMapID = GameController.instance.model.Level % 220;
@@ -1084,7 +1084,7 @@ public class CheckEvenForBottle : MonoBehaviour {
 							InitializeGame.Instance._gameMode.Flip++;
 							AddForceForObject.instance.sttBot = StatusBottle.EndTrue;
 
-							MapInfo b = new MapInfo ();
+							MapInfo b;
 							if (GameController.instance.checkLoopMap)
 							{
 								targetMapID = GameController.instance.model.Level % 220;
@@ -1102,7 +1102,7 @@ public class CheckEvenForBottle : MonoBehaviour {
 					GameController.instance.model.Level++;
 					InitializeGame.Instance._gameMode.Flip++;
 					AddForceForObject.instance.sttBot = StatusBottle.EndTrue;
-					MapInfo b = new MapInfo ();
+					MapInfo b;
 						if (GameController.instance.checkLoopMap)
 						{
 							targetMapID = GameController.instance.model.Level % 220;
@@ -1120,7 +1120,7 @@ public class CheckEvenForBottle : MonoBehaviour {
 					GameController.instance.model.Level++;
 					InitializeGame.Instance._gameMode.Flip++;
 					AddForceForObject.instance.sttBot = StatusBottle.EndTrue;
-					MapInfo b = new MapInfo ();
+					MapInfo b;
 						if (GameController.instance.checkLoopMap)
 						{
 							targetMapID = GameController.instance.model.Level % 220;
@@ -1139,7 +1139,7 @@ public class CheckEvenForBottle : MonoBehaviour {
 					InitializeGame.Instance._gameMode.Flip++;
 					AddForceForObject.instance.sttBot = StatusBottle.EndTrue;
 
-					MapInfo b = new MapInfo ();
+					MapInfo b;
 						if (GameController.instance.checkLoopMap)
 						{
 							targetMapID = GameController.instance.model.Level % 220;

@@ -1331,8 +1331,7 @@ public class InitializeGame : MonoBehaviour
 			map.vector2Z = 0;
 
 			// Each piece gets its own empty list so that pieces never share bottle records.
-			List<TempBottle> list = new List<TempBottle>();
-			map.ListTemp = list;
+			map.ListTemp = new List<TempBottle>();
 
 			map.IsWinThisLevel = false;
 

@@ -9,7 +9,7 @@ public class LoadUIController : MonoBehaviour {
     {
         // Spawns the UI prefab at the world origin; the analytics screen name is then logged only
         // if a tracker exists in the scene.
-        Instantiate(UI, new Vector3(0,0,0),Quaternion.identity);
+        Instantiate(UI, Vector3.zero,Quaternion.identity);
         googleAnalytics = FindObjectOfType<GoogleAnalyticsV3>();
         if(googleAnalytics != null)
         {

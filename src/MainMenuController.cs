@@ -568,7 +568,7 @@ public class MainMenuController : MonoBehaviour
         else
         {
             Status = true;
-            IMAGEMODES.transform.rotation = Quaternion.Euler(new Vector3(0, 0, 0));
+            IMAGEMODES.transform.rotation = Quaternion.identity;
             PanelChangeMode.SetActive(true);
 
             for (int i = 0; i < ListbtnChangeMode.Length; i++)

@@ -20,8 +20,8 @@ public class MoveObj : MonoBehaviour {
     {
 
         obj.transform.position = First;
-        iTween.MoveTo(obj.gameObject, iTween.Hash(
-            "position", new Vector3(Second.x, Second.y, Second.z),
+        iTween.MoveTo(obj, iTween.Hash(
+            "position", Second,
             "time", Time,
             "easetype", type,
             "oncomplete", "Move", 

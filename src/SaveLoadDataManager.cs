@@ -17,12 +17,7 @@ public static class SaveLoadDataManager
         string json = StStorageLocal.get(AutoSaveKey);
         if (!string.IsNullOrEmpty(json))
         {
-            GameModes mode = new GameModes();
-            ResumeData data = new ResumeData(mode);
-
-            mode = JsonUtility.FromJson<GameModes>(json);
-            data.mode = mode;
-            return data;
+            return new ResumeData(JsonUtility.FromJson<GameModes>(json));
         }
         return null;
     }

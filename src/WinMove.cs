@@ -21,7 +21,7 @@ public class WinMove : MonoBehaviour {
 	public void Move()
     {
         obj.transform.position = vector3;
-        iTween.MoveTo(obj.gameObject, iTween.Hash(
+        iTween.MoveTo(obj, iTween.Hash(
             "position", new Vector3(vector3.x + X*(Screen.width/width), vector3.y + Y*(Screen.height/height), vector3.z),
             "time", Time,
             "easetype", type,

@@ -51,7 +51,7 @@ public class WindController : MonoBehaviour
                 {
                     // Cast a ray to know if the wind can touch the body
                     RaycastHit hit;
-                    Vector3 direction = cols[i].GetComponent<Rigidbody>().gameObject.transform.position - windTransformPosition.transform.position;
+                    Vector3 direction = cols[i].transform.position - windTransformPosition.transform.position;
                     // The body is pushed only if the first thing the ray hits from the wind origin
                     // has a Rigidbody, so bodies behind static geometry stay sheltered.
                     if (Physics.Raycast(windTransformPosition.transform.position, direction, out hit))

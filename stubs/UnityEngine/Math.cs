@@ -44,6 +44,11 @@ namespace UnityEngine
             get { return new Vector3(1, 1, 1); }
         }
 
+        public static Vector3 right
+        {
+            get { return new Vector3(1, 0, 0); }
+        }
+
         public float magnitude
         {
             get { return (float)Math.Sqrt(x * x + y * y + z * z); }
