@@ -67,7 +67,7 @@ public class CameraFollow : MonoBehaviour {
                         // component's lifetime.
                         if (checkShake == false)
                         {
-                            SakeCamera(0.05f, 0.5f);
+                            ShakeCamera(0.05f, 0.5f);
                             checkShake = true;
                         }
 
@@ -111,7 +111,7 @@ public class CameraFollow : MonoBehaviour {
                     {
                         if (checkShake == false)
                         {
-                            SakeCamera(0.05f, 0.5f);
+                            ShakeCamera(0.05f, 0.5f);
                             checkShake = true;
                         }
 
@@ -138,11 +138,11 @@ public class CameraFollow : MonoBehaviour {
     /// <summary>
     /// Starts a camera shake.
     /// </summary>
-    /// <param name="shakeeeeee">shake amount</param>
-    /// <param name="timeeeeee">shake duration</param>
-    public void SakeCamera(float shakeeeeee, float timeeeeee)
+    /// <param name="amount">shake amount</param>
+    /// <param name="duration">shake duration</param>
+    public void ShakeCamera(float amount, float duration)
     {
-        shakeAmount = shakeeeeee;
-        shakeTimer = timeeeeee;
+        shakeAmount = amount;
+        shakeTimer = duration;
     }
 }

@@ -43,7 +43,7 @@ public class MainMenuController : MonoBehaviour
         // The canvas height is read once here and used in the tweens below to scale a fixed offset
         // in canvas units into screen units. Example: a 1920-pixel screen with a 960-unit canvas
         // turns 500 into 1000.
-        ScreenHegiht = FindObjectOfType<Canvas>().GetComponent<RectTransform>().rect.height;
+        ScreenHeight = FindObjectOfType<Canvas>().GetComponent<RectTransform>().rect.height;
         // showControl moves the buttons down and up by the scaled offset. hideControl applies the
         // opposite moves, so the two calls must stay paired or the buttons drift.
         showControl();
@@ -380,59 +380,59 @@ public class MainMenuController : MonoBehaviour
 
     public void hideControl()
     {
-        // Each offset is 500 canvas units times Screen.height / ScreenHegiht, the same amount
+        // Each offset is 500 canvas units times Screen.height / ScreenHeight, the same amount
         // showControl applies in the other direction.
         iTween.MoveTo(btnExit.gameObject, iTween.Hash("position",
-                    new Vector3(btnExit.transform.position.x, btnExit.transform.position.y + (500) * (Screen.height / ScreenHegiht), btnExit.transform.position.z), "time", 0.5f, "easetype", iTween.EaseType.easeInOutBack));
+                    new Vector3(btnExit.transform.position.x, btnExit.transform.position.y + (500) * (Screen.height / ScreenHeight), btnExit.transform.position.z), "time", 0.5f, "easetype", iTween.EaseType.easeInOutBack));
 
         iTween.MoveTo(btnSoundMusic.gameObject, iTween.Hash("position",
-                  new Vector3(btnSoundMusic.transform.position.x, btnSoundMusic.transform.position.y + (500) * (Screen.height / ScreenHegiht), btnSoundMusic.transform.position.z), "time", 0.5f, "easetype", iTween.EaseType.easeInOutBack));
+                  new Vector3(btnSoundMusic.transform.position.x, btnSoundMusic.transform.position.y + (500) * (Screen.height / ScreenHeight), btnSoundMusic.transform.position.z), "time", 0.5f, "easetype", iTween.EaseType.easeInOutBack));
 
         iTween.MoveTo(btnShop.gameObject, iTween.Hash("position",
-                  new Vector3(btnShop.transform.position.x, btnShop.transform.position.y - (500) * (Screen.height / ScreenHegiht), btnShop.transform.position.z), "time", 0.5f, "easetype", iTween.EaseType.easeInOutBack));
+                  new Vector3(btnShop.transform.position.x, btnShop.transform.position.y - (500) * (Screen.height / ScreenHeight), btnShop.transform.position.z), "time", 0.5f, "easetype", iTween.EaseType.easeInOutBack));
 
         iTween.MoveTo(btnRate.gameObject, iTween.Hash("position",
-                  new Vector3(btnRate.transform.position.x, btnRate.transform.position.y - (500) * (Screen.height / ScreenHegiht), btnRate.transform.position.z), "time", 0.5f, "easetype", iTween.EaseType.easeInOutBack));
+                  new Vector3(btnRate.transform.position.x, btnRate.transform.position.y - (500) * (Screen.height / ScreenHeight), btnRate.transform.position.z), "time", 0.5f, "easetype", iTween.EaseType.easeInOutBack));
 
         iTween.MoveTo(btnMoreGame.gameObject, iTween.Hash("position",
-                  new Vector3(btnMoreGame.transform.position.x, btnMoreGame.transform.position.y - (500) * (Screen.height / ScreenHegiht), btnMoreGame.transform.position.z), "time", 0.5f, "easetype", iTween.EaseType.easeInOutBack));
+                  new Vector3(btnMoreGame.transform.position.x, btnMoreGame.transform.position.y - (500) * (Screen.height / ScreenHeight), btnMoreGame.transform.position.z), "time", 0.5f, "easetype", iTween.EaseType.easeInOutBack));
 
         iTween.MoveTo(btnScreeenShoot.gameObject, iTween.Hash("position",
-                  new Vector3(btnScreeenShoot.transform.position.x, btnScreeenShoot.transform.position.y - (500) * (Screen.height / ScreenHegiht), btnScreeenShoot.transform.position.z), "time", 0.5f, "easetype", iTween.EaseType.easeInOutBack));
+                  new Vector3(btnScreeenShoot.transform.position.x, btnScreeenShoot.transform.position.y - (500) * (Screen.height / ScreenHeight), btnScreeenShoot.transform.position.z), "time", 0.5f, "easetype", iTween.EaseType.easeInOutBack));
 
         iTween.MoveTo(btnChangeMode.gameObject, iTween.Hash("position",
-                  new Vector3(btnChangeMode.transform.position.x, btnChangeMode.transform.position.y - (500) * (Screen.height / ScreenHegiht), btnChangeMode.transform.position.z), "time", 0.5f, "easetype", iTween.EaseType.easeInOutBack));
+                  new Vector3(btnChangeMode.transform.position.x, btnChangeMode.transform.position.y - (500) * (Screen.height / ScreenHeight), btnChangeMode.transform.position.z), "time", 0.5f, "easetype", iTween.EaseType.easeInOutBack));
 
         iTween.MoveTo(btnShare.gameObject, iTween.Hash("position",
-                             new Vector3(btnShare.transform.position.x, btnShare.transform.position.y - (500) * (Screen.height / ScreenHegiht), btnShare.transform.position.z), "time", 0.5f, "easetype", iTween.EaseType.easeInOutBack));
+                             new Vector3(btnShare.transform.position.x, btnShare.transform.position.y - (500) * (Screen.height / ScreenHeight), btnShare.transform.position.z), "time", 0.5f, "easetype", iTween.EaseType.easeInOutBack));
     }
 
     /// HiỆn công cụ
     public void showControl()
     {
         iTween.MoveTo(btnExit.gameObject, iTween.Hash("position",
-                   new Vector3(btnExit.transform.position.x, btnExit.transform.position.y - (500 * (Screen.height / ScreenHegiht)), btnExit.transform.position.z), "time", 0.5f, "easetype", iTween.EaseType.easeInOutBack));
+                   new Vector3(btnExit.transform.position.x, btnExit.transform.position.y - (500 * (Screen.height / ScreenHeight)), btnExit.transform.position.z), "time", 0.5f, "easetype", iTween.EaseType.easeInOutBack));
 
         iTween.MoveTo(btnSoundMusic.gameObject, iTween.Hash("position",
-                  new Vector3(btnSoundMusic.transform.position.x, btnSoundMusic.transform.position.y - (500 * (Screen.height / ScreenHegiht)), btnSoundMusic.transform.position.z), "time", 0.5f, "easetype", iTween.EaseType.easeInOutBack));
+                  new Vector3(btnSoundMusic.transform.position.x, btnSoundMusic.transform.position.y - (500 * (Screen.height / ScreenHeight)), btnSoundMusic.transform.position.z), "time", 0.5f, "easetype", iTween.EaseType.easeInOutBack));
 
         iTween.MoveTo(btnShop.gameObject, iTween.Hash("position",
-                  new Vector3(btnShop.transform.position.x, btnShop.transform.position.y + (500 * (Screen.height / ScreenHegiht)), btnShop.transform.position.z), "time", 0.5f, "easetype", iTween.EaseType.easeInOutBack));
+                  new Vector3(btnShop.transform.position.x, btnShop.transform.position.y + (500 * (Screen.height / ScreenHeight)), btnShop.transform.position.z), "time", 0.5f, "easetype", iTween.EaseType.easeInOutBack));
 
         iTween.MoveTo(btnRate.gameObject, iTween.Hash("position",
-                  new Vector3(btnRate.transform.position.x, btnRate.transform.position.y + (500 * (Screen.height / ScreenHegiht)), btnRate.transform.position.z), "time", 0.5f, "easetype", iTween.EaseType.easeInOutBack));
+                  new Vector3(btnRate.transform.position.x, btnRate.transform.position.y + (500 * (Screen.height / ScreenHeight)), btnRate.transform.position.z), "time", 0.5f, "easetype", iTween.EaseType.easeInOutBack));
 
         iTween.MoveTo(btnMoreGame.gameObject, iTween.Hash("position",
-                  new Vector3(btnMoreGame.transform.position.x, btnMoreGame.transform.position.y + (500 * (Screen.height / ScreenHegiht)), btnMoreGame.transform.position.z), "time", 0.5f, "easetype", iTween.EaseType.easeInOutBack));
+                  new Vector3(btnMoreGame.transform.position.x, btnMoreGame.transform.position.y + (500 * (Screen.height / ScreenHeight)), btnMoreGame.transform.position.z), "time", 0.5f, "easetype", iTween.EaseType.easeInOutBack));
 
         iTween.MoveTo(btnScreeenShoot.gameObject, iTween.Hash("position",
-                 new Vector3(btnScreeenShoot.transform.position.x, btnScreeenShoot.transform.position.y + (500 * (Screen.height / ScreenHegiht)), btnScreeenShoot.transform.position.z), "time", 0.5f, "easetype", iTween.EaseType.easeInOutBack));
+                 new Vector3(btnScreeenShoot.transform.position.x, btnScreeenShoot.transform.position.y + (500 * (Screen.height / ScreenHeight)), btnScreeenShoot.transform.position.z), "time", 0.5f, "easetype", iTween.EaseType.easeInOutBack));
 
         iTween.MoveTo(btnChangeMode.gameObject, iTween.Hash("position",
-                   new Vector3(btnChangeMode.transform.position.x, btnChangeMode.transform.position.y + (500 * (Screen.height / ScreenHegiht)), btnChangeMode.transform.position.z), "time", 0.5f, "easetype", iTween.EaseType.easeInOutBack));
+                   new Vector3(btnChangeMode.transform.position.x, btnChangeMode.transform.position.y + (500 * (Screen.height / ScreenHeight)), btnChangeMode.transform.position.z), "time", 0.5f, "easetype", iTween.EaseType.easeInOutBack));
 
         iTween.MoveTo(btnShare.gameObject, iTween.Hash("position",
-                             new Vector3(btnShare.transform.position.x, btnShare.transform.position.y + (500 * (Screen.height / ScreenHegiht)), btnShare.transform.position.z), "time", 0.5f, "easetype", iTween.EaseType.easeInOutBack));
+                             new Vector3(btnShare.transform.position.x, btnShare.transform.position.y + (500 * (Screen.height / ScreenHeight)), btnShare.transform.position.z), "time", 0.5f, "easetype", iTween.EaseType.easeInOutBack));
     }
 
     /// @tùy chỉnh âm thanh nhạc nền
@@ -577,7 +577,7 @@ public class MainMenuController : MonoBehaviour
                 // grows with the index by i / 18, so the buttons arrive one after another.
                 // Example: the button at index 9 takes 0.2 + 0.5 = 0.7 s.
                 iTween.MoveTo(ListbtnChangeMode[i].gameObject, iTween.Hash("position",
-                new Vector3(ListbtnChangeMode[i].transform.position.x, ListbtnChangeMode[i].transform.position.y - (1280 * (Screen.height / ScreenHegiht)), ListbtnChangeMode[i].transform.position.z),
+                new Vector3(ListbtnChangeMode[i].transform.position.x, ListbtnChangeMode[i].transform.position.y - (1280 * (Screen.height / ScreenHeight)), ListbtnChangeMode[i].transform.position.z),
                           "time", 0.2f + (i / 18.0f), "easetype", iTween.EaseType.easeInOutBack));
             }
         }
@@ -620,7 +620,7 @@ public class MainMenuController : MonoBehaviour
         }
     }
     private Vector3[] vitricu;
-    private float ScreenHegiht;
+    private float ScreenHeight;
 
     public void _btnSelectMode(int i)
     {
