@@ -175,7 +175,7 @@ public static class Scenes
         game.txtIsLevel = MakeText("IsLevel", canvas.transform, 440, 1700);
         game.txtHieghtScore = MakeText("HieghtScore", canvas.transform, 640, 1700);
         game.txtTries = MakeText("Tries", canvas.transform, 540, 1600);
-        game.txtAmin = MakeText("Message", canvas.transform, 540, 1200);
+        game.txtAnim = MakeText("Message", canvas.transform, 540, 1200);
         foreach (TypeGround type in Enum.GetValues(typeof(TypeGround)))
         {
             string field = type.ToString().StartsWith("_") ? type.ToString() : type + "GO";

@@ -919,7 +919,7 @@ public class CheckEvenForBottle : MonoBehaviour {
 			AddForceForObject.instance.sttBot = StatusBottle.EndFalse;
 			CameraFollow.instance.sttCam = StatusCamera.Fail;
 			patical.active = false;
-			GameController.instance.ShowAminFail ();
+			GameController.instance.ShowAnimFail ();
 			if (musicfail == false) {
 				musicfail = true;
 				MusicBackGround.Instance.PlaySound (MusicBackGround.Instance._fail);
@@ -1226,7 +1226,7 @@ public class CheckEvenForBottle : MonoBehaviour {
 						patical.SetActive (true);
 					}
 					MusicBackGround.Instance.PlaySound (MusicBackGround.Instance._win);
-					GameController.instance.ShowAminWin ();
+					GameController.instance.ShowAnimWin ();
 					// After 1 s, DroneMode moves the bottle back to its fixed start point for the
 					// next throw.
 					if (InitializeGame.Instance._gameMode.ModesReal == ModelID.DroneMode) {

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 /// <summary>
 /// Runs one play scene. On Start it takes the record of the mode in play, spawns the start and
 /// target pieces, sets the bottle on the start piece and writes the texts. CheckEvenForBottle then
-/// judges each landing and calls ShowAminWin or ShowAminFail.
+/// judges each landing and calls ShowAnimWin or ShowAnimFail.
 /// </summary>
 public class GameController : MonoBehaviour
 {
@@ -23,7 +23,7 @@ public class GameController : MonoBehaviour
     public Text txtIsLevel;
     public Text txtHieghtScore;
     public Text txtTries;
-    public Text txtAmin;
+    public Text txtAnim;
     public bool isShowRecord;
     public bool isShowSuggest;
     public Vector3 StartPos;
@@ -89,9 +89,9 @@ public class GameController : MonoBehaviour
         }
     }
 
-    public void ShowAminWin()
+    public void ShowAnimWin()
     {
-        txtAmin.text = InitializeGame.PraiseTexts[Random.Range(0, InitializeGame.PraiseTexts.Length)];
+        txtAnim.text = InitializeGame.PraiseTexts[Random.Range(0, InitializeGame.PraiseTexts.Length)];
         StartCoroutine(PlayOn());
     }
 
@@ -108,8 +108,8 @@ public class GameController : MonoBehaviour
     /// <summary>
     /// Play stays over: the player retries with the Play button or goes home.
     /// </summary>
-    public void ShowAminFail()
+    public void ShowAnimFail()
     {
-        txtAmin.text = InitializeGame.MissTexts[Random.Range(0, InitializeGame.MissTexts.Length)];
+        txtAnim.text = InitializeGame.MissTexts[Random.Range(0, InitializeGame.MissTexts.Length)];
     }
 }
