@@ -99,8 +99,8 @@ public class CheckEvenForBottle : MonoBehaviour {
 	void _GroundCheckStatus()
 	{
 		foreach (var item in groundCheck) {
-			Collider[] gd = Physics.OverlapBox(item.position, groundCheckRadius, Quaternion.identity, whatIsGround);
-			if (gd.Length == 0) {
+			Collider[] hits = Physics.OverlapBox(item.position, groundCheckRadius, Quaternion.identity, whatIsGround);
+			if (hits.Length == 0) {
 				isGround = false;
 			} else
 				{
@@ -935,10 +935,9 @@ public class CheckEvenForBottle : MonoBehaviour {
 				// Challenge mode allows 30 tries. On the 30th, the stored Challenge progress goes
 				// back to level 1 with 0 tries.
 				if (InitializeGame.Instance._gameMode.ModesReal == ModelID.ChallengeMode && GameController.instance.model.Tries == 30) {
-					List<ModesDetail> a = InitializeGame.Instance._gameMode.Modes;
-					ModesDetail b = a.Find (c => c.ModesID == ModelID.ChallengeMode);
-					b.Level = 1;
-					b.Tries = 0;
+					ModesDetail challenge = InitializeGame.Instance._gameMode.Modes.Find (c => c.ModesID == ModelID.ChallengeMode);
+					challenge.Level = 1;
+					challenge.Tries = 0;
 				}
 				isAddTries = true;
 			}
@@ -1042,7 +1041,7 @@ public class CheckEvenForBottle : MonoBehaviour {
 							// the next map has been built.
 							AddForceForObject.instance.sttBot = StatusBottle.EndTrue;
 
-							MapInfo b;
+							MapInfo next;
 				if (GameController.instance.checkLoopMap)
 				{
 					targetMapID = GameController.instance.model.Level % 220;
@@ -1050,8 +1049,8 @@ public class CheckEvenForBottle : MonoBehaviour {
 				}else 	targetMapID = GameController.instance.model.Level;
 				// Looks up the next level's map with the wrap rule applied to the newly advanced
 				// level. CreateMapNew receives null if no entry has that ID.
-				b = GameController.instance.model.MapInfo.Find (c => c.ID == (targetMapID));
-							InitializeGame.Instance.CreateMapNew (b);
+				next = GameController.instance.model.MapInfo.Find (c => c.ID == (targetMapID));
+							InitializeGame.Instance.CreateMapNew (next);
 				
 				AddForceForObject.instance.isPlayAgain = true;
 
@@ -1064,14 +1063,14 @@ public class CheckEvenForBottle : MonoBehaviour {
 						InitializeGame.Instance._gameMode.Flip++;
 						AddForceForObject.instance.sttBot = StatusBottle.EndTrue;
 
-						MapInfo b;
+						MapInfo next;
 						if (GameController.instance.checkLoopMap)
 						{
 							targetMapID = GameController.instance.model.Level % 220;
 							targetMapID++;
 						}else 	targetMapID = GameController.instance.model.Level;
-						b = GameController.instance.model.MapInfo.Find (c => c.ID == (targetMapID));
-						InitializeGame.Instance.CreateMapNew (b);
+						next = GameController.instance.model.MapInfo.Find (c => c.ID == (targetMapID));
+						InitializeGame.Instance.CreateMapNew (next);
 
 						AddForceForObject.instance.isPlayAgain = true;
 
@@ -1084,14 +1083,14 @@ public class CheckEvenForBottle : MonoBehaviour {
 							InitializeGame.Instance._gameMode.Flip++;
 							AddForceForObject.instance.sttBot = StatusBottle.EndTrue;
 
-							MapInfo b;
+							MapInfo next;
 							if (GameController.instance.checkLoopMap)
 							{
 								targetMapID = GameController.instance.model.Level % 220;
 								targetMapID++;
 							}else 	targetMapID = GameController.instance.model.Level;
-							b = GameController.instance.model.MapInfo.Find (c => c.ID == (targetMapID));
-							InitializeGame.Instance.CreateMapNew (b);
+							next = GameController.instance.model.MapInfo.Find (c => c.ID == (targetMapID));
+							InitializeGame.Instance.CreateMapNew (next);
 							AddForceForObject.instance.isPlayAgain = true;
 
 							AddForceForObject.instance.sttBot = StatusBottle.Start;
@@ -1102,14 +1101,14 @@ public class CheckEvenForBottle : MonoBehaviour {
 					GameController.instance.model.Level++;
 					InitializeGame.Instance._gameMode.Flip++;
 					AddForceForObject.instance.sttBot = StatusBottle.EndTrue;
-					MapInfo b;
+					MapInfo next;
 						if (GameController.instance.checkLoopMap)
 						{
 							targetMapID = GameController.instance.model.Level % 220;
 							targetMapID++;
 						}else 	targetMapID = GameController.instance.model.Level;
-					b = GameController.instance.model.MapInfo.Find (c => c.ID == (targetMapID));
-					InitializeGame.Instance.CreateMapNew (b);
+					next = GameController.instance.model.MapInfo.Find (c => c.ID == (targetMapID));
+					InitializeGame.Instance.CreateMapNew (next);
 					AddForceForObject.instance.isPlayAgain = true;
 
 					AddForceForObject.instance.sttBot = StatusBottle.Start;
@@ -1120,14 +1119,14 @@ public class CheckEvenForBottle : MonoBehaviour {
 					GameController.instance.model.Level++;
 					InitializeGame.Instance._gameMode.Flip++;
 					AddForceForObject.instance.sttBot = StatusBottle.EndTrue;
-					MapInfo b;
+					MapInfo next;
 						if (GameController.instance.checkLoopMap)
 						{
 							targetMapID = GameController.instance.model.Level % 220;
 							targetMapID++;
 						}else 	targetMapID = GameController.instance.model.Level;
-					b = GameController.instance.model.MapInfo.Find (c => c.ID == (targetMapID));
-					InitializeGame.Instance.CreateMapNew (b);
+					next = GameController.instance.model.MapInfo.Find (c => c.ID == (targetMapID));
+					InitializeGame.Instance.CreateMapNew (next);
 					AddForceForObject.instance.isPlayAgain = true;
 
 					AddForceForObject.instance.sttBot = StatusBottle.Start;
@@ -1139,14 +1138,14 @@ public class CheckEvenForBottle : MonoBehaviour {
 					InitializeGame.Instance._gameMode.Flip++;
 					AddForceForObject.instance.sttBot = StatusBottle.EndTrue;
 
-					MapInfo b;
+					MapInfo next;
 						if (GameController.instance.checkLoopMap)
 						{
 							targetMapID = GameController.instance.model.Level % 220;
 							targetMapID++;
 						}else 	targetMapID = GameController.instance.model.Level;
-					b = GameController.instance.model.MapInfo.Find (c => c.ID == (targetMapID));
-					InitializeGame.Instance.CreateMapNew (b);
+					next = GameController.instance.model.MapInfo.Find (c => c.ID == (targetMapID));
+					InitializeGame.Instance.CreateMapNew (next);
 					AddForceForObject.instance.isPlayAgain = true;
 
 					AddForceForObject.instance.sttBot = StatusBottle.Start;
